@@ -1,0 +1,88 @@
+using System;
+using System.ComponentModel;
+using System.Linq;
+using NORBEVAN.DotNet.CL.Blocks.Common;
+using NORBEVAN.DotNet.CL.Exceptions;
+using NORBEVAN.DotNet.CL.Utilities.Misc;
+using NORBEVAN.DotNet.CL.Utilities.Mathematics;
+
+namespace NORBEVAN.DotNet.CL.Blocks.Processing {
+    /// <summary>
+    /// Computes a smoothed true range from four inputs, the range being the largest of high minus
+    /// low and the distances from high and low to the next element of the fourth input.
+    /// </summary>
+    public class AtrBlock : Block {
+
+        protected override bool ParseParameters() {
+            int res;
+            if(!int.TryParse(Parameters[0], out res)) {
+                return false;
+            }
+
+            N = res;
+            return N >= 2;
+        }
+
+        protected override void DoWork(object sender, DoWorkEventArgs e) {
+
+            BackgroundWorker worker = sender as BackgroundWorker;
+            if(worker == null) throw new UnspecifiedBackgroundWorkerContextException();
+
+            double[] initArray1 = Inputs[0].Item1.Outputs[Inputs[0].Item2];
+            if(initArray1 == null) throw new NullReferenceException();
+
+            double[] initArray2 = Inputs[1].Item1.Outputs[Inputs[1].Item2];
+            double[] initArray3 = Inputs[2].Item1.Outputs[Inputs[2].Item2];
+            double[] initArray4 = Inputs[3].Item1.Outputs[Inputs[3].Item2];
+
+            
+            // One shorter than the shortest input because each step reads the fourth input at i +
+            // 1.
+            int length = Math.Min(Math.Min(initArray1.Length, initArray4.Length), Math.Min(initArray2.Length, initArray3.Length)) - 1;
+            
+            var result = new double[length];
+            for(int i = length - 1; i >= 0; i--) {
+                if(worker.CancellationPending) { return; }
+                worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(length - i) / Convert.ToDouble(length)));
+                double res1 = initArray2[i] - initArray3[i];
+                double res2 = Math.Abs(initArray2[i] - initArray4[i + 1]);
+                double res3 = Math.Abs(initArray3[i] - initArray4[i + 1]);
+                double dist = Math.Max(res1, Math.Max(res2, res3));
+                // The last position seeds the average with the range divided by N; each earlier
+                // one takes (previous * (N - 1) + range) / N. With N = 14, a previous 2 and a
+                // range of 3 give about 2.07.
+                result[i] = (i == length - 1 ? dist / N : (result[i + 1] * (N - 1) + dist) / N);
+            }
+
+            // The last three values are dropped, and they are the ones closest to the seed.
+            e.Result = new double[][] { result.Take(length - 3).ToArray() };
+
+        }
+
+        public override string[] InvalidParametersReview {
+            get {
+                var result = new string[BlockTypeDesctiptor.ParametersQty];
+                result.InitErrorsArray(Parameters);
+                if(Parameters != null && Parameters.Length > 0 && !string.IsNullOrWhiteSpace(Parameters[0])) {
+                    bool success;
+                    int test = -1;
+                    try {
+                        test = int.Parse(Parameters[0]);
+                        success = true;
+                    } catch {
+                        success = false;
+                    }
+                    result[0] = !success || (test < 1) ? "Invalid natural number designation" : null;
+                    if(result[0] == null) {
+                        if(test < 2) result[0] = "Argument out of domain";
+                    }
+                }
+                return !result.All(string.IsNullOrWhiteSpace) ? result : null;
+            }
+        }
+
+        int N { get; set; }
+
+    }
+
+}

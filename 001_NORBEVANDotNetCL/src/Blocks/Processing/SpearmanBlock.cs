@@ -1,0 +1,82 @@
+namespace NORBEVAN.DotNet.CL.Blocks.Processing
+{
+    using System;
+    using System.Linq;
+    using System.ComponentModel;
+    using NORBEVAN.DotNet.CL.Blocks.Common;
+    using NORBEVAN.DotNet.CL.Exceptions;
+    using NORBEVAN.DotNet.CL.Utilities.Misc;
+	using NORBEVAN.DotNet.CL.Utilities.Mathematics;
+
+    /// <summary>
+    /// Rolling Spearman rank correlation of two series over windows of N points starting at each
+    /// index.
+    /// </summary>
+    public class SpearmanBlock : Block
+    {
+        protected override bool ParseParameters()
+        {
+            int n;
+            if (!int.TryParse(Parameters[0], out n)) return false;
+            N = n;
+            // Rank correlation needs at least two points per window.
+            return N >= 2;
+        }
+
+        protected override void DoWork(object sender, DoWorkEventArgs e)
+        {
+            var bgWorker = sender as BackgroundWorker;
+            if (bgWorker == null)
+                throw new UnspecifiedBackgroundWorkerContextException();
+
+            var xs = Inputs[0].Item1.Outputs[Inputs[0].Item2];
+            var ys = Inputs[1].Item1.Outputs[Inputs[1].Item2];
+            // Output length is the shorter input length so both windows can be taken at every i.
+            var rho = new double[Math.Min(xs.Length, ys.Length)];
+            // Too short for one window yields a single empty series.
+            if (rho.Length < N) { e.Result = new double[][] { new double[0] }; return; }
+
+            for (var i = rho.Length - 1; i >= 0; i--)
+            {
+                if (bgWorker.CancellationPending) return;
+                bgWorker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(rho.Length - i) / Convert.ToDouble(rho.Length)));
+                // The last windows are truncated by Take and can hold fewer than N points.
+                var xa = xs.Skip(i).Take(N).ToArray();
+                var ya = ys.Skip(i).Take(N).ToArray();
+
+                rho[i] = xa.ToSpearmanWith(ya);
+            }
+
+            e.Result = new double[][] { rho };
+        }
+
+        public override string[] InvalidParametersReview
+        {
+            get
+            {
+                var review = new string[BlockTypeDesctiptor.ParametersQty];
+                review.InitErrorsArray(Parameters);
+
+                if (Parameters != null && Parameters.Length > 0 && !string.IsNullOrWhiteSpace(Parameters[0]))
+                {
+                    var success = false;
+                    var n = -1;
+                    try { n = int.Parse(Parameters[0]); success = true; }
+                    catch { success = false; }
+
+                    // A value of 1 parses but is then reported as out of domain.
+                    review[0] = !success || n < 1 ? "Invalid natural number designation" : null;
+                    if (review[0] == null && n < 2)
+                        review[0] = "Argument out of domain";
+                }
+                return !review.All(string.IsNullOrWhiteSpace) ? review : null;
+            }
+        }
+
+        int N
+        {
+            get;
+            set;
+        }
+    }
+}
