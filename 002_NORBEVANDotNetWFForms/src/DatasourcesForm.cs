@@ -22,10 +22,8 @@ namespace NORBEVAN.DotNet.WF.Forms
             // The list is filled before the type choices are added. Neither step depends on the
             // other.
             RefreshDatasourcesList();
-            dsTypeComboBox.Items.Add(DsType.Db);
-            dsTypeComboBox.Items.Add(DsType.Ws);
-            dsTypeComboBox.Items.Add(DsType.At);
-            dsTypeComboBox.Items.Add(DsType.Sp);
+            foreach (DsType dsType in Enum.GetValues(typeof(DsType)))
+                dsTypeComboBox.Items.Add(dsType);
         }
 
         private void listBox_SelectedIndexChanged(object sender, EventArgs e)

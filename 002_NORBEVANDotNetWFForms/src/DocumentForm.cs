@@ -165,6 +165,8 @@ namespace NORBEVAN.DotNet.WF.Forms
 
         private void stopToolStripButton_Click(object sender, EventArgs e)
         {
+            if (Document != null)
+                Document.CancelAsync();
         }
 
         private void customizePlotToolStripButton_Click(object sender, EventArgs e)

@@ -1,8 +1,5 @@
 using System;
 using NORBEVAN.DotNet.CL.Blocks.Common;
-using NORBEVAN.DotNet.CL.Core;
-using NORBEVAN.DotNet.CL.Security;
-using NORBEVAN.DotNet.CL.Utilities.DataModel;
 using NORBEVAN.DotNet.CL.Utilities.Misc;
 
 namespace NORBEVAN.DotNet.CL.Blocks.Common

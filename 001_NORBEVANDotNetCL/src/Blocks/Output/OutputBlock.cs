@@ -2,8 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Linq;
 using NORBEVAN.DotNet.CL.Blocks.Common;
-using NORBEVAN.DotNet.CL.Utilities.Extensions;
-using NORBEVAN.DotNet.CL.Utilities.Data;
 using NORBEVAN.DotNet.CL.Utilities.Misc;
 
 namespace NORBEVAN.DotNet.CL.Blocks.Output

@@ -3,8 +3,6 @@ using System.ComponentModel;
 using System.Linq;
 using NORBEVAN.DotNet.CL.Blocks.Common;
 using NORBEVAN.DotNet.CL.Exceptions;
-using NORBEVAN.DotNet.CL.Utilities.Extensions;
-using NORBEVAN.DotNet.CL.Utilities.Data;
 using NORBEVAN.DotNet.CL.Utilities.Misc;
 
 namespace NORBEVAN.DotNet.CL.Blocks.Primitive
