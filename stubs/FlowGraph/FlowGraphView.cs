@@ -31,6 +31,23 @@ namespace FlowGraph
 
         public FlowGraphModel Model { get; private set; }
 
+        /// <summary>
+        /// Mono stacks sibling windows in the order their handles are made, not by z-order, so
+        /// once the siblings exist the view restacks itself where its index puts it.
+        /// </summary>
+        protected override void OnHandleCreated(EventArgs e)
+        {
+            base.OnHandleCreated(e);
+            BeginInvoke((MethodInvoker)delegate
+            {
+                if (Parent == null || Parent.Controls.Count < 2)
+                    return;
+                var index = Parent.Controls.GetChildIndex(this);
+                Parent.Controls.SetChildIndex(this, index == 0 ? 1 : index - 1);
+                Parent.Controls.SetChildIndex(this, index);
+            });
+        }
+
         public event FlowGraphViewNodeEventHandler NodeMoved;
         public event FlowGraphViewNodeEventHandler NodeRemoved;
         public event FlowGraphViewLinkEventHandler LinkAdded;

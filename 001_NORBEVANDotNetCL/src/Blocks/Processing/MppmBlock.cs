@@ -10,7 +10,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
 {
     /// <summary>
     /// Rolling risk-adjusted performance measure. Each output point passes a window of up to N Y
-    /// values starting at i, together with the full X series, to Risk.Mppm.
+    /// values starting at i, together with the X values of the same window, to Risk.Mppm.
     /// </summary>
     public class MppmBlock : Block
     {
@@ -59,7 +59,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
                 // Windows near the end are truncated. At i = Size − 1 only one point is passed,
                 // not N.
                 var Points = YValues.Skip(i).Take(N).ToArray();
-                PointsArray[i] = Risk.Mppm(Points, XValues, Ρ, Δt); ;
+                PointsArray[i] = Risk.Mppm(Points, XValues.Skip(i).Take(N).ToArray(), Ρ, Δt); ;
             }
             e.Result = new[] { PointsArray };
         }

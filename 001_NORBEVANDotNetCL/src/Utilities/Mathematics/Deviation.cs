@@ -44,8 +44,8 @@ namespace NORBEVAN.DotNet.CL.Utilities.Mathematics
 				select Math.Pow( d, 2 );
 
 			// Only values below the mean contribute, averaged over their own count; if none lie
-			// below, Average on an empty sequence throws.
-			var standardNegDeviation = Math.Sqrt( negDeviations.Average() );
+			// below, the deviation is 0.
+			var standardNegDeviation = Math.Sqrt( negDeviations.DefaultIfEmpty( 0 ).Average() );
 
 			return standardNegDeviation;
 		}
