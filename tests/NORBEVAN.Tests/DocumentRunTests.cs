@@ -9,7 +9,7 @@ namespace NORBEVAN.Tests
     public class DocumentRunTests
     {
         [Fact]
-        public void RunningTheExampleFillsThePlotAndTheGrid()
+        public void RunningTheExampleFillsThePlotAndTheGrid() => OnUiThread(() =>
         {
             var examples = Path.GetFullPath(Path.Combine(typeof(Harness).Assembly.Location, "../../../../../../examples"));
             var ds = AddDatasource(DsType.NorbevanCsv, Path.Combine(examples, "eurusd_d01.csv"));
@@ -17,12 +17,13 @@ namespace NORBEVAN.Tests
             var file = TempFile(".xml");
             File.WriteAllText(file, xml);
 
-            var form = NewDocumentForm(file);
+            var form = new DotNet.WF.Forms.DocumentForm(file, MainForm);
+            form.Show();
             Click(form, "runToolStripButton");
             Pump(() => form.OutputDone);
 
             Assert.Equal(2, form.chart.Series.Count);
             Assert.Equal(35, form.dataGridView.Rows.Count);
-        }
+        });
     }
 }

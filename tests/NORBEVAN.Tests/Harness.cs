@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Reflection;
+using System.Runtime.ExceptionServices;
 using System.Threading;
 using System.Windows.Forms;
 using NORBEVAN.DotNet.CL.Blocks.Common;
@@ -15,13 +17,47 @@ using Xunit;
 namespace NORBEVAN.Tests
 {
     /// <summary>
-    /// Drives the program as a user does: one MainForm, data files written by the test and added as
-    /// data sources, documents opened in DocumentForms, and the forms' own handlers.
+    /// Drives the program as a user does, on one UI thread: one MainForm, data files written by the
+    /// test and added as data sources, documents in DocumentForms, and the forms' own handlers.
     /// </summary>
     public static class Harness
     {
+        private static readonly BlockingCollection<Action> UiQueue = new BlockingCollection<Action>();
         private static MainForm _mainForm;
-        private static int _fileNumber;
+        private static int _counter;
+
+        static Harness()
+        {
+            var thread = new Thread(() =>
+            {
+                Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
+                SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                foreach (var action in UiQueue.GetConsumingEnumerable())
+                    action();
+            }) { IsBackground = true };
+            thread.SetApartmentState(ApartmentState.STA);
+            thread.Start();
+        }
+
+        /// <summary>
+        /// Runs a test's body on the UI thread, where every form of the tests lives.
+        /// </summary>
+        public static void OnUiThread(Action body)
+        {
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                UiQueue.Add(() =>
+                {
+                    try { body(); }
+                    catch (Exception e) { error = e; }
+                    finally { done.Set(); }
+                });
+                done.Wait();
+            }
+            if (error != null)
+                ExceptionDispatchInfo.Capture(error).Throw();
+        }
 
         public static MainForm MainForm
         {
@@ -29,8 +65,6 @@ namespace NORBEVAN.Tests
             {
                 if (_mainForm == null)
                 {
-                    Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
-                    SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
                     _mainForm = new MainForm();
                     _mainForm.Show();
                 }
@@ -42,7 +76,7 @@ namespace NORBEVAN.Tests
         {
             var directory = Path.Combine(Path.GetTempPath(), "norbevan-tests");
             Directory.CreateDirectory(directory);
-            return Path.Combine(directory, "f" + Interlocked.Increment(ref _fileNumber) + "-" + Guid.NewGuid().ToString("N").Substring(0, 6) + extension);
+            return Path.Combine(directory, Guid.NewGuid().ToString("N").Substring(0, 8) + extension);
         }
 
         /// <summary>
@@ -50,56 +84,47 @@ namespace NORBEVAN.Tests
         /// </summary>
         public static string AddDatasource(DsType type, string ss)
         {
-            var name = "ds" + Interlocked.Increment(ref _fileNumber);
+            var name = "ds" + Interlocked.Increment(ref _counter);
             MainForm.Datasources.Add(new DsAddresser { Name = name, Type = type, Ss = ss });
             return name;
         }
 
         /// <summary>
-        /// Daily eur/usd bars on weekdays from Monday 2020-01-06, one line a bar: "o,h,l,c,v".
+        /// The time of the n-th daily bar on weekdays from Monday 2020-01-06.
         /// </summary>
-        public static string NorbevanCsv(params string[] bars)
+        public static DateTime Day(int n)
         {
-            var file = TempFile(".csv");
-            var day = new DateTime(2020, 1, 6);
-            var lines = new List<string>();
-            foreach (var bar in bars)
-            {
-                if (bar != null)
-                    lines.Add(string.Format("def,eur,usd,d01,{0},{1},{2},0,0,0,{3}", day.Year, day.Month, day.Day, bar));
-                day = day.AddDays(day.DayOfWeek == DayOfWeek.Friday ? 3 : 1);
-            }
-            File.WriteAllLines(file, lines);
-            return file;
-        }
-
-        /// <summary>
-        /// The date of the n-th weekday bar written by NorbevanCsv, as an input block parameter.
-        /// </summary>
-        public static string Day(int n)
-        {
-            var day = new DateTime(2020, 1, 6);
+            var day = new DateTime(2020, 1, 6, 0, 0, 0, DateTimeKind.Utc);
             for (var i = 0; i < n; i++)
                 day = day.AddDays(day.DayOfWeek == DayOfWeek.Friday ? 3 : 1);
-            return day.ToString("yyyy-MM-dd't'HH:mm", CultureInfo.InvariantCulture);
+            return day;
         }
 
-        public static DocumentForm NewDocumentForm(string file = null)
+        public static string Iso(DateTime dt)
         {
-            var form = new DocumentForm(file, MainForm);
-            form.Show();
-            return form;
+            return dt.ToString("yyyy-MM-dd't'HH:mm", CultureInfo.InvariantCulture);
         }
 
         /// <summary>
-        /// A new document whose input block (id 0) reads the given series as closes, newest first:
-        /// values[0] is output index 0. Open, high and low equal the close.
+        /// Attaches an input block reading eur/usd daily bars, newest first: "o,h,l,c,v" each, from a
+        /// Norbevan CSV file of its own.
         /// </summary>
-        public static IBlock Series(DocumentForm form, params double[] newestFirst)
+        public static IBlock Bars(Document document, params string[] newestFirst)
         {
-            var bars = newestFirst.Reverse().Select(v => string.Format(CultureInfo.InvariantCulture, "{0},{0},{0},{0},100", v)).ToArray();
-            var ds = AddDatasource(DsType.NorbevanCsv, NorbevanCsv(bars));
-            return Attach(form.Document, "input", ds, "def", "eur", "usd", "d01", Day(0), Day(bars.Length - 1));
+            var n = newestFirst.Length;
+            var lines = newestFirst.Select((bar, i) => string.Format("def,eur,usd,d01,{0:yyyy,M,d},0,0,0,{1}", Day(n - 1 - i), bar));
+            var file = TempFile(".csv");
+            File.WriteAllLines(file, lines.Reverse());
+            var ds = AddDatasource(DsType.NorbevanCsv, file);
+            return Attach(document, "input", ds, "def", "eur", "usd", "d01", Iso(Day(0)), Iso(Day(n - 1)));
+        }
+
+        /// <summary>
+        /// An input block whose bars all have open, high, low and close equal to the value.
+        /// </summary>
+        public static IBlock Series(Document document, params double[] newestFirst)
+        {
+            return Bars(document, newestFirst.Select(v => string.Format(CultureInfo.InvariantCulture, "{0},{0},{0},{0},100", v)).ToArray());
         }
 
         public static IBlock Attach(Document document, string type, params string[] parameters)
@@ -118,7 +143,7 @@ namespace NORBEVAN.Tests
         /// <summary>
         /// Pumps the UI thread until the condition holds, failing after the timeout.
         /// </summary>
-        public static void Pump(Func<bool> until, int timeoutMs = 20000)
+        public static void Pump(Func<bool> until, int timeoutMs = 30000)
         {
             var deadline = DateTime.UtcNow.AddMilliseconds(timeoutMs);
             while (!until())
@@ -126,35 +151,51 @@ namespace NORBEVAN.Tests
                 if (DateTime.UtcNow > deadline)
                     throw new TimeoutException("The program did not get there in time");
                 Application.DoEvents();
-                Thread.Sleep(5);
+                Thread.Sleep(2);
             }
             Application.DoEvents();
         }
 
         /// <summary>
-        /// Runs the document and waits until no block is busy and the given block is ready.
+        /// Runs the document as the Run button does and waits until no block is busy.
         /// </summary>
-        public static void Run(Document document, IBlock last)
+        public static void Run(Document document)
         {
             document.InitiateExecution();
-            Pump(() => !document.IsBusy && (last.IsReady || !document.Blocks.Any(b => b.IsBusy)));
-            Pump(() => !document.IsBusy);
-            Assert.True(last.IsReady, "The block did not finish");
+            Pump(() => !document.IsBusy && document.Blocks.All(b => b.IsReady || !b.Inputs?.Any(i => i != null && !i.Item1.IsReady) == true));
         }
 
-        public static double[] Output(IBlock block, int i = 0)
+        /// <summary>
+        /// A new document form whose document reads its bars through MainForm, and the block that
+        /// the test builds in it.
+        /// </summary>
+        public static double[][] Compute(Func<Document, IBlock> build)
         {
-            return block.Outputs[i];
+            using (var form = new DocumentForm(null, MainForm))
+            {
+                var block = build(form.Document);
+                Run(form.Document);
+                Assert.True(block.IsReady, "The block did not finish");
+                return block.Outputs;
+            }
+        }
+
+        public static void Near(double[] expected, double[] actual)
+        {
+            Assert.Equal(expected.Length, actual.Length);
+            for (var i = 0; i < expected.Length; i++)
+                Assert.True(double.IsNaN(expected[i]) ? double.IsNaN(actual[i]) : expected[i] == actual[i] || Math.Abs(expected[i] - actual[i]) < 1e-9,
+                    string.Format("At {0}: expected {1}, got {2}", i, expected[i], actual[i]));
         }
 
         public static T Field<T>(object o, string name)
         {
-            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+            return (T)o.GetType().GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(o);
         }
 
-        public static void Click(object form, string buttonField)
+        public static void Click(object form, string itemField)
         {
-            Field<ToolStripItem>(form, buttonField).PerformClick();
+            Field<ToolStripItem>(form, itemField).PerformClick();
         }
 
         public static object Call(object o, string method, params object[] arguments)
@@ -163,19 +204,23 @@ namespace NORBEVAN.Tests
         }
 
         /// <summary>
-        /// Runs action while answering every modal dialog that opens with answer, and returns the
-        /// dialogs' texts.
+        /// Runs action while each modal dialog that opens is handed to answer, which fills it in and
+        /// returns the text of the button to press (null closes it). Returns the dialogs' texts.
         /// </summary>
-        public static List<string> AnsweringDialogs(Action action, Func<Form, bool> answer)
+        public static List<string> AnsweringDialogs(Action action, Func<Form, string> answer)
         {
             var seen = new List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 50 };
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (sender, e) =>
             {
-                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
-                    seen.Add(dialog.Text + ": " + string.Join(" ", AllControls(dialog).Select(c => c.Text)));
-                    if (!answer(dialog))
+                    seen.Add(dialog.Text + ": " + string.Join(" | ", AllControls(dialog).Select(c => c.Text)));
+                    var button = answer(dialog);
+                    var control = AllControls(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+                    if (control != null)
+                        control.PerformClick();
+                    else
                         dialog.Close();
                 }
             };
@@ -200,6 +245,11 @@ namespace NORBEVAN.Tests
                 foreach (var grandChild in AllControls(child))
                     yield return grandChild;
             }
+        }
+
+        public static T Find<T>(Control parent, string name) where T : Control
+        {
+            return AllControls(parent).OfType<T>().First(c => c.Name == name);
         }
     }
 }

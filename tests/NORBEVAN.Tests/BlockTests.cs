@@ -1,0 +1,185 @@
+using System;
+using System.IO;
+using Xunit;
+using static NORBEVAN.Tests.Harness;
+
+namespace NORBEVAN.Tests
+{
+    /// <summary>
+    /// Each block type computes its series from input blocks reading short series, newest first;
+    /// the expected values are worked out by hand.
+    /// </summary>
+    public class BlockTests
+    {
+        /// <summary>
+        /// Five bars, newest first, as "o,h,l,c,v".
+        /// </summary>
+        private static readonly string[] FiveBars =
+        {
+            "10.5,12,10,11,100",
+            "9.5,11,9,10,100",
+            "11,13,10,12,100",
+            "11.2,12,11,11.5,100",
+            "10.8,11,10,10.5,100",
+        };
+
+        private static double[] One(string type, string parameter, params double[] newestFirst)
+        {
+            return Compute(document =>
+            {
+                var block = Attach(document, type, parameter);
+                Wire(block, 0, Series(document, newestFirst), 3);
+                return block;
+            })[0];
+        }
+
+        private static double[] Two(string type, string parameter, double[] first, double[] second)
+        {
+            return Compute(document =>
+            {
+                var block = Attach(document, type, parameter);
+                Wire(block, 0, Series(document, first), 3);
+                Wire(block, 1, Series(document, second), 3);
+                return block;
+            })[0];
+        }
+
+        private static double[] FromBars(string type, params int[] outputs)
+        {
+            return Compute(document =>
+            {
+                var block = Attach(document, type, "2");
+                var bars = Bars(document, FiveBars);
+                for (var i = 0; i < outputs.Length; i++)
+                    Wire(block, i, bars, outputs[i]);
+                return block;
+            })[0];
+        }
+
+        [Fact]
+        public void ConstRepeatsItsParameterOverTheInputsLength() => OnUiThread(() =>
+            Near(new[] { 2.5, 2.5, 2.5 }, One("const", "2.5", 7, 8, 9)));
+
+        [Fact]
+        public void DiffSubtractsTheBaseAndTheItem() => OnUiThread(() =>
+            Near(new[] { 5.0, 3, 1 }, Two("diff", "1", new[] { 10.0, 8, 6 }, new[] { 4.0, 4, 4 })));
+
+        [Fact]
+        public void DivDividesByTheSecondInputAndTheDivisorWithNaNForAZeroDivisor() => OnUiThread(() =>
+            Near(new[] { 1, double.NaN, 1.5 }, Two("div", "2", new[] { 6.0, 8, 9 }, new[] { 3.0, 0, 3 })));
+
+        [Fact]
+        public void GapTakesTheOpenLessThePreviousClose() => OnUiThread(() =>
+            Near(new[] { 0.5, -2.5, -0.5, 0.7 }, FromBars("gap", 0, 3)));
+
+        [Fact]
+        public void MinMaxGivesTheWindowsMinimumAndMaximum() => OnUiThread(() =>
+        {
+            var outputs = Compute(document =>
+            {
+                var block = Attach(document, "minmax", "2");
+                Wire(block, 0, Series(document, 5, 3, 4, 8), 3);
+                return block;
+            });
+            Near(new[] { 3.0, 3, 0, 0 }, outputs[0]);
+            Near(new[] { 5.0, 4, 0, 0 }, outputs[1]);
+        });
+
+        [Fact]
+        public void MnzesScalesByTheWindowsLargestMagnitude() => OnUiThread(() =>
+            Near(new[] { 0.45, -0.9 }, One("mnzes", "2", 2, -4, 1, 8)));
+
+        [Fact]
+        public void MonoDrawsALineOfTheSlope() => OnUiThread(() =>
+            Near(new[] { 0, 0.5, 1, 1.5 }, One("mono", "0.5", 9, 9, 9, 9)));
+
+        [Fact]
+        public void MultiMultipliesTheInputsAndTheQuotient() => OnUiThread(() =>
+            Near(new[] { 8.0, 20, 36 }, Two("multi", "2", new[] { 1.0, 2, 3 }, new[] { 4.0, 5, 6 })));
+
+        [Fact]
+        public void NeuroRunsTheNetworkOnItsInputs() => OnUiThread(() =>
+        {
+            // out = 2a - b + 1
+            var network = TempFile(".eg");
+            File.WriteAllLines(network, new[] { "layers=2,1", "activation=linear", "weights=2,-1,1" });
+            Near(new[] { 2.0, 4, 3 }, Two("neuro", network, new[] { 1.0, 2, 3 }, new[] { 1.0, 1, 4 }));
+        });
+
+        [Fact]
+        public void NzesScalesIntoNinetyPercentOfTheLimit() => OnUiThread(() =>
+            Near(new[] { 0.45, -0.18, 0 }, One("nzes", "10", 5, -2, 0)));
+
+        [Fact]
+        public void ShiftPullsLaterValuesEarlier() => OnUiThread(() =>
+            Near(new[] { 2.0, 3 }, One("shift", "1", 1, 2, 3)));
+
+        [Fact]
+        public void SumAddsTheInputsAndTheItem() => OnUiThread(() =>
+            Near(new[] { 11.5, 22.5, 33.5 }, Two("sum", "0.5", new[] { 1.0, 2, 3 }, new[] { 10.0, 20, 30 })));
+
+        [Fact]
+        public void TrTakesTheLargestRangeToThePreviousClose() => OnUiThread(() =>
+            Near(new[] { 2.0, 3, 3, 1.5 }, FromBars("tr", 0, 1, 2, 3)));
+
+        [Fact]
+        public void AtrAveragesTheTrueRangeFromTheOldestBar() => OnUiThread(() =>
+            // True ranges 2, 3, 3, 1.5: 1.5 / 2 = 0.75, (0.75 + 3) / 2, (1.875 + 3) / 2, (2.4375 + 2) / 2
+            Near(new[] { 2.21875 }, FromBars("atr", 0, 1, 2, 3)));
+
+        [Fact]
+        public void EhlersFisherSmoothsTheFisherTransformOfThePositionInTheRange() => OnUiThread(() =>
+            Near(new[] { -0.006102808698678651, -0.028597856598371912 }, One("ehlersfisher", "2", 5, 3, 4, 8, 6, 2, 7, 1)));
+
+        [Fact]
+        public void FisherTransformsEachValue() => OnUiThread(() =>
+            Near(new[] { 0.5 * Math.Log(3), 0, -0.5 * Math.Log(3) }, Compute(document =>
+            {
+                var block = Attach(document, "fisher");
+                Wire(block, 0, Series(document, 0.5, 0, -0.5), 3);
+                return block;
+            })[0]));
+
+        [Fact]
+        public void LfFiltersThroughFourLaguerreStages() => OnUiThread(() =>
+            Near(new[] { 3.751953125 }, One("lf", "0.5", 5, 3, 4, 8, 6, 2, 7, 1)));
+
+        [Fact]
+        public void MppmMeasuresEachWindowAgainstTheSameWindowOfTheReference() => OnUiThread(() =>
+        {
+            // rho 0.5 and dt 1: 2 ln(mean(sqrt((1 + pr) / (1 + rr))))
+            var outputs = Compute(document =>
+            {
+                var block = Attach(document, "mppm", "2", "0.5", "1");
+                Wire(block, 0, Series(document, 0.21, 0.44, 0), 3);
+                Wire(block, 1, Series(document, 0, 0, 0), 3);
+                return block;
+            });
+            Near(new[] { 2 * Math.Log(1.15), 2 * Math.Log(1.1), 0 }, outputs[0]);
+        });
+
+        [Fact]
+        public void PearsonCorrelatesEachWindow() => OnUiThread(() =>
+            Near(new[] { 0.9933992677987828, -0.6546536707079772, -1 }, Two("pearson", "3", new[] { 1.0, 2, 3, 5 }, new[] { 2.0, 4, 7, 1 })));
+
+        [Fact]
+        public void SharpeDividesTheExcessByTheWindowsDeviation() => OnUiThread(() =>
+            Near(new[] { 2, 0, double.PositiveInfinity }, Two("sharpe", "2", new[] { 3.0, 1, 2 }, new[] { 1.0, 1, 1 })));
+
+        [Fact]
+        public void SmaAveragesEachWindow() => OnUiThread(() =>
+            Near(new[] { 2.0, 4 }, One("sma", "2", 1, 3, 5, 7)));
+
+        [Fact]
+        public void SortinoDividesTheExcessByTheWindowsDownsideDeviation() => OnUiThread(() =>
+            Near(new[] { 2, 0, double.PositiveInfinity }, Two("sortino", "2", new[] { 3.0, 1, 2 }, new[] { 1.0, 1, 1 })));
+
+        [Fact]
+        public void SpearmanCorrelatesTheRanksOfEachWindow() => OnUiThread(() =>
+            Near(new[] { 1.0, -0.5, -1 }, Two("spearman", "3", new[] { 1.0, 2, 3, 5 }, new[] { 2.0, 4, 7, 1 })));
+
+        [Fact]
+        public void StDevGivesEachWindowsPopulationDeviation() => OnUiThread(() =>
+            Near(new[] { 1.0, 1, 2, 0 }, One("stdev", "2", 1, 3, 5, 9)));
+    }
+}
