@@ -31,7 +31,7 @@ namespace NORBEVAN.Tests
 
         private static void AssertReadsTheRequestedBars(DsType type, string ss)
         {
-            var reader = MainForm.GetOhlcviReader(AddDatasource(type, ss), "def", "eur", "usd", "d01", false,
+            var reader = Main.GetOhlcviReader(AddDatasource(type, ss), "def", "eur", "usd", "d01", false,
                 new DateTime(2020, 1, 6, 0, 0, 0, DateTimeKind.Utc), new DateTime(2020, 1, 10, 0, 0, 0, DateTimeKind.Utc));
             reader.InitiateExecution();
 

@@ -17,7 +17,7 @@ namespace NORBEVAN.Tests
             var file = TempFile(".xml");
             File.WriteAllText(file, xml);
 
-            var form = new DotNet.WF.Forms.DocumentForm(file, MainForm);
+            var form = new DotNet.WF.Forms.DocumentForm(file, Main);
             form.Show();
             Click(form, "runToolStripButton");
             Pump(() => form.OutputDone);

@@ -59,7 +59,7 @@ namespace NORBEVAN.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
-        public static MainForm MainForm
+        public static MainForm Main
         {
             get
             {
@@ -85,7 +85,7 @@ namespace NORBEVAN.Tests
         public static string AddDatasource(DsType type, string ss)
         {
             var name = "ds" + Interlocked.Increment(ref _counter);
-            MainForm.Datasources.Add(new DsAddresser { Name = name, Type = type, Ss = ss });
+            Main.Datasources.Add(new DsAddresser { Name = name, Type = type, Ss = ss });
             return name;
         }
 
@@ -171,7 +171,7 @@ namespace NORBEVAN.Tests
         /// </summary>
         public static double[][] Compute(Func<Document, IBlock> build)
         {
-            using (var form = new DocumentForm(null, MainForm))
+            using (var form = new DocumentForm(null, Main))
             {
                 var block = build(form.Document);
                 Run(form.Document);
