@@ -24,6 +24,7 @@ namespace NORBEVAN.Tests
     {
         private static readonly BlockingCollection<Action> UiQueue = new BlockingCollection<Action>();
         private static MainForm _mainForm;
+        private static Exception _uiError;
         private static int _counter;
 
         static Harness()
@@ -32,6 +33,8 @@ namespace NORBEVAN.Tests
             {
                 Thread.CurrentThread.CurrentCulture = CultureInfo.InvariantCulture;
                 SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());
+                // An exception in a handler fails the test instead of opening the exception dialog.
+                Application.ThreadException += (sender, e) => _uiError = _uiError ?? e.Exception;
                 foreach (var action in UiQueue.GetConsumingEnumerable())
                     action();
             }) { IsBackground = true };
@@ -40,7 +43,8 @@ namespace NORBEVAN.Tests
         }
 
         /// <summary>
-        /// Runs a test's body on the UI thread, where every form of the tests lives.
+        /// Runs a test's body on the UI thread, where every form of the tests lives. A dialog that
+        /// the test leaves open for ten seconds is closed, and fails the test.
         /// </summary>
         public static void OnUiThread(Action body)
         {
@@ -49,9 +53,31 @@ namespace NORBEVAN.Tests
             {
                 UiQueue.Add(() =>
                 {
+                    _uiError = null;
+                    var openSince = new Dictionary<Form, DateTime>();
+                    var watchdog = new System.Windows.Forms.Timer { Interval = 500 };
+                    watchdog.Tick += (sender, e) =>
+                    {
+                        foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
+                        {
+                            if (!openSince.ContainsKey(dialog))
+                                openSince[dialog] = DateTime.UtcNow;
+                            else if (DateTime.UtcNow - openSince[dialog] > TimeSpan.FromSeconds(10))
+                            {
+                                _uiError = _uiError ?? new Exception("A dialog was left open: " + dialog.Text);
+                                dialog.Close();
+                            }
+                        }
+                    };
+                    watchdog.Start();
                     try { body(); }
                     catch (Exception e) { error = e; }
-                    finally { done.Set(); }
+                    finally
+                    {
+                        watchdog.Dispose();
+                        error = error ?? _uiError;
+                        done.Set();
+                    }
                 });
                 done.Wait();
             }
@@ -148,6 +174,8 @@ namespace NORBEVAN.Tests
             var deadline = DateTime.UtcNow.AddMilliseconds(timeoutMs);
             while (!until())
             {
+                if (_uiError != null)
+                    ExceptionDispatchInfo.Capture(_uiError).Throw();
                 if (DateTime.UtcNow > deadline)
                     throw new TimeoutException("The program did not get there in time");
                 Application.DoEvents();
@@ -215,9 +243,11 @@ namespace NORBEVAN.Tests
             {
                 foreach (var dialog in Application.OpenForms.Cast<Form>().Where(f => f.Modal && f.Visible).ToList())
                 {
-                    seen.Add(dialog.Text + ": " + string.Join(" | ", AllControls(dialog).Select(c => c.Text)));
+                    // Mono paints a message box's text instead of holding it in a control.
+                    var message = dialog.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    seen.Add(dialog.Text + ": " + (message != null ? message.GetValue(dialog) : string.Join(" | ", AllControls(dialog).Select(c => c.Text))));
                     var button = answer(dialog);
-                    var control = AllControls(dialog).OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == button);
+                    var control = AllControls(dialog).OfType<Button>().FirstOrDefault(b => string.Equals(b.Text.Replace("&", ""), button, StringComparison.OrdinalIgnoreCase));
                     if (control != null)
                         control.PerformClick();
                     else
