@@ -30,8 +30,11 @@ namespace NORBEVAN.DotNet.WF.Forms
 
         private void ParametersForm_Load(object sender, EventArgs e)
         {
+            // One row per parameter, then one that takes the room left.
+            tableLayoutPanel.RowCount = ParametersQty + 1;
             for (var i = 0; i < ParametersQty; i++)
             {
+                tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Absolute, 26F));
                 var name = ParameterNames != null && ParameterNames.Length > i && !string.IsNullOrWhiteSpace(ParameterNames[i]) ? ParameterNames[i] : i.ToString();
                 var textBox = new TextBox
                 {
@@ -43,6 +46,7 @@ namespace NORBEVAN.DotNet.WF.Forms
                 tableLayoutPanel.Controls.Add(textBox, 1, i);
                 _textBoxes.Add(textBox);
             }
+            tableLayoutPanel.RowStyles.Add(new RowStyle(SizeType.Percent, 100F));
         }
 
         private void okButton_Click(object sender, EventArgs e)

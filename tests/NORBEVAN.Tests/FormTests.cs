@@ -153,6 +153,12 @@ namespace NORBEVAN.Tests
                 Assert.Same(input, sma.Inputs[0].Item1);
                 Assert.Equal(3, sma.Inputs[0].Item2);
 
+                // A new link into the taken input replaces the old one: Opv instead of Clv.
+                mouse(MouseButtons.Left, "OnMouseDown", 160, 50 + 30 + 4);
+                mouse(MouseButtons.Left, "OnMouseUp", 300, 50 + 30 + 4);
+                Assert.Equal(0, sma.Inputs[0].Item2);
+                Assert.Single(view.Model.Links);
+
                 mouse(MouseButtons.Left, "OnMouseDown", 320, 60);
                 mouse(MouseButtons.None, "OnMouseMove", 340, 100);
                 mouse(MouseButtons.Left, "OnMouseUp", 340, 100);
@@ -165,7 +171,7 @@ namespace NORBEVAN.Tests
                     var reopenedView = Field<FlowGraph.FlowGraphView>(reopened, "flowGraphView");
                     Assert.Equal(2, reopenedView.Model.Nodes.Count);
                     var link = reopenedView.Model.Links.Single();
-                    Assert.Equal(new[] { 3, 0 }, new[] { link.LeftConnector.Index, link.RightConnector.Index });
+                    Assert.Equal(new[] { 0, 0 }, new[] { link.LeftConnector.Index, link.RightConnector.Index });
                     Assert.Equal(320, link.RightConnector.Node.X);
                 }
 
