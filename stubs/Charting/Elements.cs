@@ -198,8 +198,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             YValues = yValues;
         }
 
-        public double XValue { get; set; }
-        public double[] YValues { get; set; }
+        public double XValue { get; private set; }
+        public double[] YValues { get; private set; }
     }
 
     public class Series : ChartElement

@@ -8,7 +8,7 @@ namespace FlowGraph
 {
     public class FlowGraphModel
     {
-        public readonly List<FlowGraphNode> Nodes = new List<FlowGraphNode>();
+        internal readonly List<FlowGraphNode> Nodes = new List<FlowGraphNode>();
         public readonly List<FlowGraphLink> Links = new List<FlowGraphLink>();
         public readonly List<FlowGraphNode> SelectedNodes = new List<FlowGraphNode>();
 

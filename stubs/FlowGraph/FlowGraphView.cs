@@ -94,11 +94,9 @@ namespace FlowGraph
 
         #region Nodes
 
-        public FlowGraphNode AddNewNode(FlowGraphNodeDescriptor descriptor)
+        public void AddNewNode(FlowGraphNodeDescriptor descriptor)
         {
-            var node = new FlowGraphNode(descriptor, Model);
-            AddNode(node);
-            return node;
+            AddNode(new FlowGraphNode(descriptor, Model));
         }
 
         public void AddNode(FlowGraphNode node)

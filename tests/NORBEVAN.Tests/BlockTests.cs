@@ -57,6 +57,18 @@ namespace NORBEVAN.Tests
         }
 
         [Fact]
+        public void InputGivesTheBarsAsSixSeriesWithHolesSynthesized() => OnUiThread(() =>
+        {
+            var outputs = Compute(document => Bars(document, "10.5,12,10,11,100", null, "11,13,10,12,50"));
+            Near(new[] { 10.5, 12, 11 }, outputs[0]);
+            Near(new[] { 12.0, 12, 13 }, outputs[1]);
+            Near(new[] { 10.0, 12, 10 }, outputs[2]);
+            Near(new[] { 11.0, 12, 12 }, outputs[3]);
+            Near(new[] { 100.0, 0, 50 }, outputs[4]);
+            Near(new[] { 0.0, 1, 0 }, outputs[5]);
+        });
+
+        [Fact]
         public void ConstRepeatsItsParameterOverTheInputsLength() => OnUiThread(() =>
             Near(new[] { 2.5, 2.5, 2.5 }, One("const", "2.5", 7, 8, 9)));
 

@@ -144,7 +144,7 @@ namespace NORBEVAN.Tests
                 var sma = form.Document.Blocks[1];
                 Assert.Equal("input", input.BlockTypeDesctiptor.UniformName);
                 Assert.Equal(new[] { 300, 50 }, new[] { sma.X, sma.Y });
-                Assert.Equal(2, view.Model.Nodes.Count);
+                Assert.True(view.HasCorrespondingNode(input) && view.HasCorrespondingNode(sma));
 
                 // From input's Clv (right edge, fourth row) to sma's Raw (left edge, first row).
                 mouse(MouseButtons.Left, "OnMouseDown", 160, 50 + 30 + 3 * 16 + 4);
@@ -169,7 +169,7 @@ namespace NORBEVAN.Tests
                 using (var reopened = new DocumentForm(file, Main))
                 {
                     var reopenedView = Field<FlowGraph.FlowGraphView>(reopened, "flowGraphView");
-                    Assert.Equal(2, reopenedView.Model.Nodes.Count);
+                    Assert.True(reopened.Document.Blocks.All(reopenedView.HasCorrespondingNode));
                     var link = reopenedView.Model.Links.Single();
                     Assert.Equal(new[] { 0, 0 }, new[] { link.LeftConnector.Index, link.RightConnector.Index });
                     Assert.Equal(320, link.RightConnector.Node.X);

@@ -132,13 +132,13 @@ namespace NORBEVAN.Tests
         }
 
         /// <summary>
-        /// Attaches an input block reading eur/usd daily bars, newest first: "o,h,l,c,v" each, from a
-        /// Norbevan CSV file of its own.
+        /// Attaches an input block reading eur/usd daily bars, newest first: "o,h,l,c,v" each, or
+        /// null for a missing bar, from a Norbevan CSV file of its own.
         /// </summary>
         public static IBlock Bars(Document document, params string[] newestFirst)
         {
             var n = newestFirst.Length;
-            var lines = newestFirst.Select((bar, i) => string.Format("def,eur,usd,d01,{0:yyyy,M,d},0,0,0,{1}", Day(n - 1 - i), bar));
+            var lines = newestFirst.Select((bar, i) => string.Format("def,eur,usd,d01,{0:yyyy,M,d},0,0,0,{1}", Day(n - 1 - i), bar)).Where((line, i) => newestFirst[i] != null);
             var file = TempFile(".csv");
             File.WriteAllLines(file, lines.Reverse());
             var ds = AddDatasource(DsType.NorbevanCsv, file);
