@@ -165,8 +165,7 @@ namespace NORBEVAN.DotNet.WF.Forms
 
         private void stopToolStripButton_Click(object sender, EventArgs e)
         {
-            if (Document != null)
-                Document.CancelAsync();
+            Document.CancelAsync();
         }
 
         private void customizePlotToolStripButton_Click(object sender, EventArgs e)
