@@ -190,12 +190,13 @@ namespace NORBEVAN.Tests
         public static void Run(Document document)
         {
             document.InitiateExecution();
-            Pump(() => !document.IsBusy && document.Blocks.All(b => b.IsReady || !b.Inputs?.Any(i => i != null && !i.Item1.IsReady) == true));
+            // A finished block starts the blocks it feeds before it stops being busy.
+            Pump(() => !document.IsBusy);
         }
 
         /// <summary>
-        /// A new document form whose document reads its bars through MainForm, and the block that
-        /// the test builds in it.
+        /// Builds blocks in the document of a new document form, whose bars come through MainForm,
+        /// runs it and returns the outputs of the block that build returns.
         /// </summary>
         public static double[][] Compute(Func<Document, IBlock> build)
         {
