@@ -190,7 +190,8 @@ namespace NORBEVAN.Tests
         public static void Run(Document document)
         {
             document.InitiateExecution();
-            // A finished block starts the blocks it feeds before it stops being busy.
+            // A finished block starts the blocks it feeds within its completion event, so the
+            // document stays busy until the whole chain has run.
             Pump(() => !document.IsBusy);
         }
 
