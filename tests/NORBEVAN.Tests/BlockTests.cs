@@ -141,7 +141,21 @@ namespace NORBEVAN.Tests
 
         [Fact]
         public void EhlersFisherSmoothsTheFisherTransformOfThePositionInTheRange() => OnUiThread(() =>
-            Near(new[] { -0.006102808698678651, -0.028597856598371912 }, One("ehlersfisher", "2", 5, 3, 4, 8, 6, 2, 7, 1)));
+        {
+            // Window 3 over 4, 6, 3, 7, 6, 2, 8, 1, from the seed at the fifth value to the newest:
+            // each position in its window's range, (x - min) / (max - min) - 0.5, times 0.066, plus
+            // 0.67 of the one before.
+            var v4 = 0.066 * ((6 - 2) / 6.0 - 0.5);
+            var v3 = 0.066 * ((7 - 2) / 5.0 - 0.5) + 0.67 * v4;
+            var v2 = 0.066 * ((3 - 3) / 4.0 - 0.5) + 0.67 * v3;
+            var v1 = 0.066 * ((6 - 3) / 4.0 - 0.5) + 0.67 * v2;
+            var v0 = 0.066 * ((4 - 3) / 3.0 - 0.5) + 0.67 * v1;
+            // Each value is ln((1 + v) / (1 - v)) / 2 plus half the one before, 0 at the seed; of
+            // the five, only the newest is kept.
+            Func<double, double> fisher = v => Math.Log((1 + v) / (1 - v)) / 2;
+            var expected = fisher(v0) + (fisher(v1) + (fisher(v2) + fisher(v3) / 2) / 2) / 2;
+            Near(new[] { expected }, One("ehlersfisher", "3", 4, 6, 3, 7, 6, 2, 8, 1));
+        });
 
         [Fact]
         public void FisherTransformsEachValue() => OnUiThread(() =>
@@ -184,7 +198,10 @@ namespace NORBEVAN.Tests
 
         [Fact]
         public void SortinoDividesTheExcessByTheWindowsDownsideDeviation() => OnUiThread(() =>
-            Near(new[] { 2, 0, double.PositiveInfinity }, Two("sortino", "2", new[] { 3.0, 1, 2 }, new[] { 1.0, 1, 1 })));
+            // Only values below the window's mean count: 4, 1, 7 and 1, 7, 4 have mean 4 and only 1
+            // below it, giving 3; 7, 4 gives 1.5; 4 alone has nothing below, giving 0.
+            Near(new[] { (4 - 1) / 3.0, (1 + 2) / 3.0, (7 - 1) / 1.5, double.PositiveInfinity },
+                Two("sortino", "3", new[] { 4.0, 1, 7, 4 }, new[] { 1.0, -2, 1, 0 })));
 
         [Fact]
         public void SpearmanCorrelatesTheRanksOfEachWindow() => OnUiThread(() =>

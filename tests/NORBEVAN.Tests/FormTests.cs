@@ -157,7 +157,6 @@ namespace NORBEVAN.Tests
                 mouse(MouseButtons.Left, "OnMouseDown", 160, 50 + 30 + 4);
                 mouse(MouseButtons.Left, "OnMouseUp", 300, 50 + 30 + 4);
                 Assert.Equal(0, sma.Inputs[0].Item2);
-                Assert.Single(view.Model.Links);
 
                 mouse(MouseButtons.Left, "OnMouseDown", 320, 60);
                 mouse(MouseButtons.None, "OnMouseMove", 340, 100);

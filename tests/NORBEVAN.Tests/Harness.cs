@@ -185,7 +185,8 @@ namespace NORBEVAN.Tests
         }
 
         /// <summary>
-        /// Runs the document as the Run button does and waits until no block is busy.
+        /// Starts the document as the Run button does, without the button's review of
+        /// misconfigured blocks, and waits until no block is busy.
         /// </summary>
         public static void Run(Document document)
         {
