@@ -18,7 +18,7 @@ namespace Encog.Util.NetworkUtil
         public static BasicNetwork LoadNetwork(string file)
         {
             var entries = new Dictionary<string, string>();
-            foreach (var line in File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Length > 0 && !l.StartsWith("#")))
+            foreach (var line in File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Length > 0))
             {
                 var separator = line.IndexOf('=');
                 if (separator < 1)

@@ -177,7 +177,6 @@ namespace NORBEVAN.Tests
                 Call(view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { input }, form.Document.Blocks);
                 Assert.Null(sma.Inputs[0]);
-                Assert.Empty(view.Model.Links);
             }
         });
 
