@@ -19,15 +19,17 @@ namespace NORBEVAN.DotNet.WF.Forms
 
             InitializeComponent();
 
-            double[] minDataYs = ChartControlUtil.GetMinDataYs(this.DocumentForm.chart);
-            double[] maxDataYs = ChartControlUtil.GetMaxDataYs(this.DocumentForm.chart);
+            // Without series, as before a run, there are no data limits: NaN for each area.
+            double[] minDataYs = ChartControlUtil.GetMinDataYs(this.DocumentForm.chart) ?? new[] { double.NaN, double.NaN, double.NaN };
+            double[] maxDataYs = ChartControlUtil.GetMaxDataYs(this.DocumentForm.chart) ?? new[] { double.NaN, double.NaN, double.NaN };
             double[] minChartYs = ChartControlUtil.GetMinChartYs(this.DocumentForm.chart);
             double[] maxChartYs = ChartControlUtil.GetMaxChartYs(this.DocumentForm.chart);
 
             // LINQ Min over doubles returns NaN if any element is NaN, so NaN entries are dropped
-            // first to keep one empty entry from blanking the X data minimum.
-            minXDataTextBox.Text = ChartControlUtil.GetMinDataXs(this.DocumentForm.chart).Where(d => !double.IsNaN(d)).Min().ToString();
-            maxXDataTextBox.Text = ChartControlUtil.GetMaxDataXs(this.DocumentForm.chart).Where(d => !double.IsNaN(d)).Max().ToString();
+            // first to keep one empty entry from blanking the X data minimum. With no X data at
+            // all the box shows NaN.
+            minXDataTextBox.Text = (ChartControlUtil.GetMinDataXs(this.DocumentForm.chart) ?? new double[0]).Where(d => !double.IsNaN(d)).DefaultIfEmpty(double.NaN).Min().ToString();
+            maxXDataTextBox.Text = (ChartControlUtil.GetMaxDataXs(this.DocumentForm.chart) ?? new double[0]).Where(d => !double.IsNaN(d)).DefaultIfEmpty(double.NaN).Max().ToString();
 
             minXPlotTextBox.Text = ChartControlUtil.GetMinChartXs(this.DocumentForm.chart).Min().ToString();
             maxXPlotTextBox.Text = ChartControlUtil.GetMaxChartXs(this.DocumentForm.chart).Max().ToString();
@@ -91,7 +93,12 @@ namespace NORBEVAN.DotNet.WF.Forms
             catch
             {
                 // Any box that fails to parse stops the whole apply. Both Set calls come after the
-                // try, so no axis changes.
+                // try, so no axis changes; the dialog stays open for the user to correct it.
+                MessageBox.Show("Please type a number or nothing in each limit box",
+                                "Error",
+                                MessageBoxButtons.OK,
+                                MessageBoxIcon.Error);
+                DialogResult = DialogResult.None;
                 return;
             }
 

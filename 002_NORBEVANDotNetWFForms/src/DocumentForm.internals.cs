@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Text;
 using System.Windows.Forms;
@@ -50,6 +51,8 @@ namespace NORBEVAN.DotNet.WF.Forms
                         LoadDocument(s);
                     else
                         LoadDocument();
+                    // The call above has already hooked the document it loaded to this form.
+                    return;
                 }
             }
             else
@@ -356,7 +359,8 @@ namespace NORBEVAN.DotNet.WF.Forms
             var rowsQty = block.CurrentRowsCount;
             var blockOutputs = block.Outputs;
             // One row per CurrentRowsCount, dated from Ixr by row index. A cell is empty when its
-            // column is null, shorter than the row, or NaN; otherwise it shows up to six decimals.
+            // column is null, shorter than the row, or NaN; otherwise it shows up to six decimals
+            // after a decimal point, which keeps the exported CSV's columns apart.
             for (int r = 0; r < rowsQty; r++)
             {
                 var l = new List<object>() { r, block.Ixr.DtFromIndex(r).ToShortIsoDtStr(false) };
@@ -367,7 +371,7 @@ namespace NORBEVAN.DotNet.WF.Forms
                     if (column == null || column.Length <= r || double.IsNaN(column[r]))
                         o = null;
                     else
-                        o = string.Format("{0:0.######}", column[r]);
+                        o = string.Format(CultureInfo.InvariantCulture, "{0:0.######}", column[r]);
                     l.Add(o);
                 }
                 dataGridView.Rows.Add(l.ToArray());

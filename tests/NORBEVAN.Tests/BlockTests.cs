@@ -82,7 +82,11 @@ namespace NORBEVAN.Tests
 
         [Fact]
         public void GapTakesTheOpenLessThePreviousClose() => OnUiThread(() =>
-            Near(new[] { 0.5, -2.5, -0.5, 0.7 }, FromBars("gap", 0, 3)));
+        {
+            Near(new[] { 0.5, -2.5, -0.5, 0.7 }, FromBars("gap", 0, 3));
+            // An input with no bars in its range gives no gap.
+            Assert.Empty(Two("gap", null, new double[0], new double[0]));
+        });
 
         [Fact]
         public void MinMaxGivesTheWindowsMinimumAndMaximum() => OnUiThread(() =>
@@ -93,13 +97,13 @@ namespace NORBEVAN.Tests
                 Wire(block, 0, Series(document, 5, 3, 4, 8), 3);
                 return block;
             });
-            Near(new[] { 3.0, 3, 0, 0 }, outputs[0]);
-            Near(new[] { 5.0, 4, 0, 0 }, outputs[1]);
+            Near(new[] { 3.0, 3, 4, 0 }, outputs[0]);
+            Near(new[] { 5.0, 4, 8, 0 }, outputs[1]);
         });
 
         [Fact]
         public void MnzesScalesByTheWindowsLargestMagnitude() => OnUiThread(() =>
-            Near(new[] { 0.45, -0.9 }, One("mnzes", "2", 2, -4, 1, 8)));
+            Near(new[] { 0.45, -0.9, 0.1125 }, One("mnzes", "2", 2, -4, 1, 8)));
 
         [Fact]
         public void MonoDrawsALineOfTheSlope() => OnUiThread(() =>
@@ -155,6 +159,8 @@ namespace NORBEVAN.Tests
             Func<double, double> fisher = v => Math.Log((1 + v) / (1 - v)) / 2;
             var expected = fisher(v0) + (fisher(v1) + (fisher(v2) + fisher(v3) / 2) / 2) / 2;
             Near(new[] { expected }, One("ehlersfisher", "3", 4, 6, 3, 7, 6, 2, 8, 1));
+            // A flat stretch has no range; its values count as the middle of it.
+            Near(new[] { 0.0 }, One("ehlersfisher", "3", 5, 5, 5, 5, 5, 5, 5, 5));
         });
 
         [Fact]
@@ -173,20 +179,20 @@ namespace NORBEVAN.Tests
         [Fact]
         public void MppmMeasuresEachWindowAgainstTheSameWindowOfTheReference() => OnUiThread(() =>
         {
-            // rho 0.5 and dt 1: 2 ln(mean(sqrt((1 + pr) / (1 + rr))))
+            // rho 0.5 and dt 4: 1 / (0.5 * 4) ln(mean(sqrt((1 + pr) / (1 + rr))))
             var outputs = Compute(document =>
             {
-                var block = Attach(document, "mppm", "2", "0.5", "1");
+                var block = Attach(document, "mppm", "2", "0.5", "4");
                 Wire(block, 0, Series(document, 0.21, 0.44, 0), 3);
                 Wire(block, 1, Series(document, 0, 0, 0), 3);
                 return block;
             });
-            Near(new[] { 2 * Math.Log(1.15), 2 * Math.Log(1.1), 0 }, outputs[0]);
+            Near(new[] { 0.5 * Math.Log(1.15), 0.5 * Math.Log(1.1), 0 }, outputs[0]);
         });
 
         [Fact]
         public void PearsonCorrelatesEachWindow() => OnUiThread(() =>
-            Near(new[] { 0.9933992677987828, -0.6546536707079772, -1 }, Two("pearson", "3", new[] { 1.0, 2, 3, 5 }, new[] { 2.0, 4, 7, 1 })));
+            Near(new[] { 0.9933992677987828, -0.6546536707079772 }, Two("pearson", "3", new[] { 1.0, 2, 3, 5 }, new[] { 2.0, 4, 7, 1 })));
 
         [Fact]
         public void SharpeDividesTheExcessByTheWindowsDeviation() => OnUiThread(() =>
@@ -194,7 +200,7 @@ namespace NORBEVAN.Tests
 
         [Fact]
         public void SmaAveragesEachWindow() => OnUiThread(() =>
-            Near(new[] { 2.0, 4 }, One("sma", "2", 1, 3, 5, 7)));
+            Near(new[] { 2.0, 4, 6 }, One("sma", "2", 1, 3, 5, 7)));
 
         [Fact]
         public void SortinoDividesTheExcessByTheWindowsDownsideDeviation() => OnUiThread(() =>
@@ -205,7 +211,11 @@ namespace NORBEVAN.Tests
 
         [Fact]
         public void SpearmanCorrelatesTheRanksOfEachWindow() => OnUiThread(() =>
-            Near(new[] { 1.0, -0.5, -1 }, Two("spearman", "3", new[] { 1.0, 2, 3, 5 }, new[] { 2.0, 4, 7, 1 })));
+        {
+            Near(new[] { 1.0, -0.5 }, Two("spearman", "3", new[] { 1.0, 2, 3, 5 }, new[] { 2.0, 4, 7, 1 }));
+            // Tied values share the mean of their places: 1.5, 1.5, 3, 4 against 1, 2, 3, 4.
+            Near(new[] { 3 / Math.Sqrt(10) }, Two("spearman", "4", new[] { 1.0, 1, 2, 3 }, new[] { 1.0, 2, 3, 4 }));
+        });
 
         [Fact]
         public void StDevGivesEachWindowsPopulationDeviation() => OnUiThread(() =>

@@ -91,7 +91,16 @@ namespace NORBEVAN.Tests
 
         [Fact]
         public void SqLiteCdlsTable() => OnUiThread(() =>
-            AssertReadsTheRequestedBars(DsType.NorbevanSqLite, "Data Source=" + Database()));
+        {
+            AssertReadsTheRequestedBars(DsType.NorbevanSqLite, "Data Source=" + Database());
+
+            // A file that is no database fails the read, and the reader says so.
+            var notADatabase = TempFile(".db");
+            File.WriteAllText(notADatabase, "no database");
+            var reader = Main.GetOhlcviReader(AddDatasource(DsType.NorbevanSqLite, "Data Source=" + notADatabase), "def", "eur", "usd", "d01");
+            Assert.ThrowsAny<Exception>(() => reader.InitiateExecution());
+            Assert.True(reader.IsFailed);
+        });
 
         [Fact]
         public void MsSqlCdlsTableThroughItsStandIn() => OnUiThread(() =>

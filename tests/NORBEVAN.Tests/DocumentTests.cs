@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using NORBEVAN.DotNet.CL.Blocks.Common;
 using NORBEVAN.DotNet.CL.IO;
 using NORBEVAN.DotNet.WF.Forms;
@@ -31,7 +33,7 @@ namespace NORBEVAN.Tests
                 Assert.Equal(7, output.Outputs.Length);
                 Near(new[] { 7.0, 5, 3, 1 }, output.Outputs[0]);
                 Assert.Null(output.Outputs[1]);
-                Near(new[] { 6.0, 4 }, output.Outputs[6]);
+                Near(new[] { 6.0, 4, 2 }, output.Outputs[6]);
             }
         });
 
@@ -51,6 +53,9 @@ namespace NORBEVAN.Tests
 
             var loaded = new Document();
             loaded.DeserializeFromFile(file);
+            // Neither the load nor the save holds on to the file, so it can be saved over.
+            loaded.SerializeToFile(file);
+            loaded.SerializeToFile(file);
 
             Assert.Equal(new[] { "input", "sma", "output" }, loaded.Blocks.Select(b => b.BlockTypeDesctiptor.UniformName));
             Assert.Equal(new[] { 0, 1, 2 }, loaded.Blocks.Select(b => b.Id));
@@ -66,6 +71,9 @@ namespace NORBEVAN.Tests
             Assert.Same(loaded.Blocks[1], inputs[6].Item1);
             Assert.Equal(0, inputs[6].Item2);
             Assert.Same(loaded.Blocks[0], loaded.Blocks[1].Inputs[0].Item1);
+
+            loaded.DetachBlock(loaded.Blocks[1]);
+            Assert.Equal(new[] { loaded.Blocks[1] }, loaded.LastBlocks);
         });
 
         [Fact]
@@ -98,7 +106,7 @@ namespace NORBEVAN.Tests
             using (var form = new DocumentForm(null, Main))
             {
                 var document = form.Document;
-                var input = Series(document, 7, 5, 3, 1);
+                var input = Series(document, 7, 4, 3, 1);
                 var sma = Attach(document, "sma", "2");
                 Wire(sma, 0, input, 3);
                 Run(document);
@@ -107,10 +115,20 @@ namespace NORBEVAN.Tests
                 var outputter = new CsvBlockOutputter(sma, file);
                 var done = false;
                 outputter.RunWorkerCompleted += (sender, e) => done = true;
-                outputter.Go();
-                Pump(() => done);
+                // The numbers keep their decimal point where the culture writes a comma.
+                var culture = Thread.CurrentThread.CurrentCulture;
+                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+                try
+                {
+                    outputter.Go();
+                    Pump(() => done);
+                }
+                finally
+                {
+                    Thread.CurrentThread.CurrentCulture = culture;
+                }
 
-                Assert.Equal(new[] { "0,2020-01-09t00:00,6", "1,2020-01-08t00:00,4" }, File.ReadAllLines(file));
+                Assert.Equal(new[] { "0,2020-01-09t00:00,5.5", "1,2020-01-08t00:00,3.5", "2,2020-01-07t00:00,2" }, File.ReadAllLines(file));
             }
         });
     }

@@ -1,6 +1,8 @@
 using System;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Threading;
 using System.Windows.Forms;
 using NORBEVAN.DotNet.CL.Blocks.Common;
 using NORBEVAN.DotNet.WF.Forms;
@@ -105,6 +107,19 @@ namespace NORBEVAN.Tests
                 Assert.Equal(file, documents[1].Document.SourceFile);
                 Assert.Equal("3", documents[1].Document.Blocks.Single().Parameters[0]);
             }
+
+            // A file that fails to load asks to retry; Cancel gives an untitled document, hooked
+            // to its form once.
+            var broken = TempFile(".xml");
+            File.WriteAllText(broken, "<norbevanDocument><block type=\"sma\"/></norbevanDocument>");
+            DocumentForm form = null;
+            var seen = AnsweringDialogs(() => form = new DocumentForm(broken, Main), dialog => "Cancel");
+            using (form)
+            {
+                Assert.Contains("Error loading document", seen.Single());
+                Assert.Null(form.Document.SourceFile);
+                Assert.Single(Field<Delegate>(form.Document, "RunWorkerCompleted").GetInvocationList());
+            }
         });
 
         [Fact]
@@ -177,6 +192,10 @@ namespace NORBEVAN.Tests
                 Call(view, "OnKeyDown", new KeyEventArgs(Keys.Delete));
                 Assert.Equal(new[] { input }, form.Document.Blocks);
                 Assert.Null(sma.Inputs[0]);
+
+                var node = BlockTypesDirectory.GetInstance().FlowGraphNodeFactory("InputBlock", 10, 10, view, autoAdd: false);
+                Assert.Empty(node.InputConnectors);
+                Assert.Equal(6, node.OutputConnectors.Length);
             }
         });
 
@@ -287,6 +306,13 @@ namespace NORBEVAN.Tests
         {
             using (var form = OpenExample())
             {
+                // Before a run there is no data to show.
+                AnsweringDialogs(() => Click(form, "customizePlotToolStripButton"), dialog =>
+                {
+                    Assert.Equal("NaN", Find<TextBox>(dialog, "minXDataTextBox").Text);
+                    Assert.Equal("", Find<TextBox>(dialog, "minY0DataTextBox").Text);
+                    return "Cancel";
+                });
                 RunToOutput(form);
                 var area = form.chart.ChartAreas[0];
                 var fittedMinimum = area.AxisY.Minimum;
@@ -304,6 +330,8 @@ namespace NORBEVAN.Tests
                 Assert.Equal(new[] { -20.0, -5, 1.05, 1.15 }, new[] { area.AxisX.Minimum, area.AxisX.Maximum, area.AxisY.Minimum, area.AxisY.Maximum });
                 Assert.Equal(-20.0, form.chart.ChartAreas[2].AxisX.Minimum);
 
+                // A series with no points, first in its area, leaves the fit to the others.
+                form.chart.Series.Insert(0, new System.Windows.Forms.DataVisualization.Charting.Series { ChartArea = "mainChartArea" });
                 Click(form, "autoAdjustPlotToolStripButton");
                 Assert.Equal(new[] { -39.0, 0, fittedMinimum }, new[] { area.AxisX.Minimum, area.AxisX.Maximum, area.AxisY.Minimum });
             }
@@ -312,30 +340,40 @@ namespace NORBEVAN.Tests
         [Fact]
         public void TheGridIsCustomizedAndExported() => OnUiThread(() =>
         {
-            using (var form = OpenExample())
+            // The exported numbers keep their decimal point where the culture writes a comma.
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try
             {
-                RunToOutput(form);
-                var columns = form.dataGridView.Columns;
-                Assert.Equal("(06) Output-06", columns[8].HeaderText);
-
-                AnsweringDialogs(() => Click(form, "adjustGridToolStripButton"), dialog =>
+                using (var form = OpenExample())
                 {
-                    foreach (var hidden in new[] { "checkBox01", "checkBox02", "checkBox03", "checkBox04", "checkBox05" })
-                        Find<CheckBox>(dialog, hidden).Checked = false;
-                    Find<TextBox>(dialog, "textBox00").Text = " Open ";
-                    Find<TextBox>(dialog, "textBox06").Text = "Sma";
-                    return "OK";
-                });
-                Assert.Equal("Open", columns[2].HeaderText);
-                Assert.False(columns[3].Visible);
+                    RunToOutput(form);
+                    var columns = form.dataGridView.Columns;
+                    Assert.Equal("(06) Output-06", columns[8].HeaderText);
 
-                var file = TempFile(".csv");
-                AnsweringDialogs(() => Click(form, "exportGridToolStripButton"), FileDialogAnswer(file));
+                    AnsweringDialogs(() => Click(form, "adjustGridToolStripButton"), dialog =>
+                    {
+                        foreach (var hidden in new[] { "checkBox01", "checkBox02", "checkBox03", "checkBox04", "checkBox05" })
+                            Find<CheckBox>(dialog, hidden).Checked = false;
+                        Find<TextBox>(dialog, "textBox00").Text = " Open ";
+                        Find<TextBox>(dialog, "textBox06").Text = "Sma";
+                        return "OK";
+                    });
+                    Assert.Equal("Open", columns[2].HeaderText);
+                    Assert.False(columns[3].Visible);
 
-                var lines = File.ReadAllLines(file);
-                Assert.Equal("(-02) Index,(-01) Dt,Open,Sma", lines[0]);
-                Assert.Equal("0,2020-02-28t00:00,1.0903,1.09076", lines[1]);
-                Assert.Equal(36, lines.Length);
+                    var file = TempFile(".csv");
+                    AnsweringDialogs(() => Click(form, "exportGridToolStripButton"), FileDialogAnswer(file));
+
+                    var lines = File.ReadAllLines(file);
+                    Assert.Equal("(-02) Index,(-01) Dt,Open,Sma", lines[0]);
+                    Assert.Equal("0,2020-02-28t00:00,1.0903,1.09076", lines[1]);
+                    Assert.Equal(37, lines.Length);
+                }
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = culture;
             }
         });
     }

@@ -31,6 +31,9 @@ namespace NORBEVAN.Tests
             Assert.True(Utc(2020, 1, 12, 22).IsWorkDt());
             Assert.Equal(Utc(2020, 1, 12, 22), Utc(2020, 1, 10, 21, 45).Add("m15", 1, true));
             Assert.Equal(Utc(2020, 1, 10, 22), Utc(2020, 1, 10, 21, 45).Add("m15", 1, false));
+            // From Thursday to the next Tuesday to Thursday; a month starting on a Saturday counts.
+            Assert.Equal(Utc(2020, 1, 14), Utc(2020, 1, 9).Add("d01", 1, true, true));
+            Assert.Equal(Utc(2020, 2, 1), Utc(2020, 1, 1).Add("n01", 1, true));
         }
 
         [Fact]
@@ -44,6 +47,8 @@ namespace NORBEVAN.Tests
 
             var daily = new Indexer(Utc(2020, 1, 9), Utc(2020, 1, 14), "d01");
             Assert.Equal(new[] { Utc(2020, 1, 14), Utc(2020, 1, 13), Utc(2020, 1, 10), Utc(2020, 1, 9) }, daily.ReversedDts);
+            // Indices past the oldest bar go on back in time, over the weekend.
+            Assert.Equal(Utc(2020, 1, 3), daily.DtFromIndex(7));
 
             Assert.Throws<NonCompliantDtException>(() => new Indexer(Utc(2020, 1, 10, 20, 30), Utc(2020, 1, 13), "h01"));
             Assert.Throws<NonCompliantDtException>(() => Utc(2020, 1, 13, 4).Add("d01"));
@@ -134,6 +139,9 @@ namespace NORBEVAN.Tests
 
             Assert.Equal(new[] { "Non-eg file specified for the neural network file" }, Review("neuro", "network.txt"));
             Assert.Equal(new[] { "Non-existing file specified for the neural network file" }, Review("neuro", TempFile(".eg")));
+            var corrupt = TempFile(".eg");
+            File.WriteAllText(corrupt, "layers=two");
+            Assert.Equal(new[] { "Could not load the neural network file specified" }, Review("neuro", corrupt));
         });
 
         [Fact]

@@ -43,8 +43,9 @@ namespace NORBEVAN.DotNet.CL.Collections
 
         public int SetMaxLength(int length)
         {
-            // Starts at Count minus length and is increased once per removed entry.
-            var result = _storage.Count - length;
+            // Counts the removed entries; negative when the array is already shorter than length,
+            // as in the other dynamic arrays.
+            var result = _storage.Count > length ? 0 : _storage.Count - length;
             // The entries are copied to a list first because removing from the dictionary during
             // its own enumeration would throw.
             var e = _storage.ToList().GetEnumerator();

@@ -47,7 +47,7 @@ namespace NORBEVAN.DotNet.CL.Collections
         public void UndefineItem(int index)
         {
             if (index < _storage.Count)
-                _storage[index] = default(T);
+                _storage[index] = _defaultValue;
         }
 
         public DynamicArray<T> Copy()

@@ -1,5 +1,6 @@
 using System;
 using System.ComponentModel;
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -85,12 +86,14 @@ namespace NORBEVAN.DotNet.CL.IO
             {
                 if (worker.CancellationPending)
                 {
-                    // On cancel the file keeps the rows written so far.
+                    // On cancel the file keeps the rows written so far, and the completion reports
+                    // the cancellation.
                     file.Close();
+                    e.Cancel = true;
                     return;
                 }
-                // Reports percent remaining, not percent done: 1000 rows at i=100 report 90.
-                if (i % 100 == 0) worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(length - i) / Convert.ToDouble(length)));
+                // Reports percent done: 1000 rows at i=100 report 10.
+                if (i % 100 == 0) worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(i) / Convert.ToDouble(length)));
                 sb.Append(i);
                 sb.Append(',');
                 // The block's indexer maps each row to its time; rows follow indexer order.
@@ -101,8 +104,8 @@ namespace NORBEVAN.DotNet.CL.IO
                     var op = outputs[j];
                     string current;
                     // Missing, short or NaN outputs give an empty field, so columns stay aligned;
-                    // numbers follow the current culture.
-                    if (op == null || op.Length <= i || double.IsNaN(op[i])) current = string.Empty; else current = op[i].ToString();
+                    // numbers are written in the invariant culture, so no decimal comma splits a field.
+                    if (op == null || op.Length <= i || double.IsNaN(op[i])) current = string.Empty; else current = op[i].ToString(CultureInfo.InvariantCulture);
                     sb.Append(current);
                     sb.Append(',');
                 }

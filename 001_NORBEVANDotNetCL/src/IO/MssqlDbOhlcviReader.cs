@@ -121,84 +121,89 @@ namespace NORBEVAN.DotNet.CL.IO
 
             // Now read data rows.
             OriginalReadBufferDictionary = new Dictionary<DateTime, CandleRecord>();
-            // Any connection, query or cast failure propagates out of this method before
-            // CommitDataReadOperation is reached.
-            using (var conn = new SqlConnection(Ss))
+            // Any connection, query or cast failure propagates out of this method, after
+            // CommitDataReadOperation has marked the reader failed, or ready with the rows read.
+            try
             {
-                conn.Open();
-                using (var command = new SqlCommand(sql, conn))
+                using (var conn = new SqlConnection(Ss))
                 {
-                    // Given in seconds. A wide multi-year range can scan many rows.
-                    command.CommandTimeout = 240; // four minutes.
-
-                    // The any-one query has no @ markers, so parameters are added only for the
-                    // filtered queries. Comparing the text with the constant works because the
-                    // fallback string is used unchanged.
-                    if (sql != SqlSelectAnyOneTemplate)
+                    conn.Open();
+                    using (var command = new SqlCommand(sql, conn))
                     {
-                        command.Parameters.AddWithValue("@bs", Bs);
-                        command.Parameters.AddWithValue("@nsym", NSym);
-                        command.Parameters.AddWithValue("@dsym", DSym);
-                        command.Parameters.AddWithValue("@tfr", Tfr);
-                    }
+                        // Given in seconds. A wide multi-year range can scan many rows.
+                        command.CommandTimeout = 240; // four minutes.
 
-                    using (var reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
+                        // The any-one query has no @ markers, so parameters are added only for the
+                        // filtered queries. Comparing the text with the constant works because the
+                        // fallback string is used unchanged.
+                        if (sql != SqlSelectAnyOneTemplate)
                         {
-                            #region Parameters
+                            command.Parameters.AddWithValue("@bs", Bs);
+                            command.Parameters.AddWithValue("@nsym", NSym);
+                            command.Parameters.AddWithValue("@dsym", DSym);
+                            command.Parameters.AddWithValue("@tfr", Tfr);
+                        }
 
-                            // These direct casts require exact column types: int for the time
-                            // parts, iss and vlv, decimal for prices, and non-null strings. A NULL
-                            // or a bigint column throws InvalidCastException.
-                            var bs = (string)reader["bs"];
-                            var nSym = (string)reader["nsym"];
-                            var dSym = (string)reader["dsym"];
-                            var tfr = (string)reader["tfr"];
-                            var iss = (int)reader["iss"];
-                            var year = (int)reader["year"];
-                            var month = (int)reader["month"];
-                            var day = (int)reader["day"];
-                            var hour = (int)reader["hour"];
-                            var minute = (int)reader["minute"];
-                            var opv = (decimal)reader["opv"];
-                            var hiv = (decimal)reader["hiv"];
-                            var lov = (decimal)reader["lov"];
-                            var clv = (decimal)reader["clv"];
-                            var vlv = (int)reader["vlv"];
+                        using (var reader = command.ExecuteReader())
+                        {
+                            while (reader.Read())
+                            {
+                                #region Parameters
 
-                            #endregion Parameters
+                                // These direct casts require exact column types: int for the time
+                                // parts, iss and vlv, decimal for prices, and non-null strings. A NULL
+                                // or a bigint column throws InvalidCastException.
+                                var bs = (string)reader["bs"];
+                                var nSym = (string)reader["nsym"];
+                                var dSym = (string)reader["dsym"];
+                                var tfr = (string)reader["tfr"];
+                                var iss = (int)reader["iss"];
+                                var year = (int)reader["year"];
+                                var month = (int)reader["month"];
+                                var day = (int)reader["day"];
+                                var hour = (int)reader["hour"];
+                                var minute = (int)reader["minute"];
+                                var opv = (decimal)reader["opv"];
+                                var hiv = (decimal)reader["hiv"];
+                                var lov = (decimal)reader["lov"];
+                                var clv = (decimal)reader["clv"];
+                                var vlv = (int)reader["vlv"];
 
-                            // Calculate the date/time.
-                            var dt = new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Utc);
+                                #endregion Parameters
 
-                            // Add the candle at (dt) to the read buffer, if valid and required.
-                            if (!OriginalReadBufferDictionary.ContainsKey(dt) && TimeTools.IsValidDtForTfr(dt, RequestedTfr)
-                                && Util.IsCorrectOhlcvRelation(opv, hiv, lov, clv, vlv)
-                                && TimeTools.IsNotEarlier(dt, RequestedFDt)               // greater than or equal to (RequestedFDt)
-                                && TimeTools.IsNotLater(dt, RequestedLDt)         // smaller than or equal to (RequestedLDt)
-                            )
-                                OriginalReadBufferDictionary[dt] = new CandleRecord()
-                                {
-                                    Bs = bs,
-                                    Nsym = nSym,
-                                    Dsym = dSym,
-                                    Tfr = tfr,
-                                    Dt = dt,
-                                    Iss = iss == 1,
-                                    Opv = opv,
-                                    Hiv = hiv,
-                                    Lov = lov,
-                                    Clv = clv,
-                                    Vlv = vlv,
-                                };
+                                // Calculate the date/time.
+                                var dt = new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Utc);
+
+                                // Add the candle at (dt) to the read buffer, if valid and required.
+                                if (!OriginalReadBufferDictionary.ContainsKey(dt) && TimeTools.IsValidDtForTfr(dt, RequestedTfr)
+                                    && Util.IsCorrectOhlcvRelation(opv, hiv, lov, clv, vlv)
+                                    && TimeTools.IsNotEarlier(dt, RequestedFDt)               // greater than or equal to (RequestedFDt)
+                                    && TimeTools.IsNotLater(dt, RequestedLDt)         // smaller than or equal to (RequestedLDt)
+                                )
+                                    OriginalReadBufferDictionary[dt] = new CandleRecord()
+                                    {
+                                        Bs = bs,
+                                        Nsym = nSym,
+                                        Dsym = dSym,
+                                        Tfr = tfr,
+                                        Dt = dt,
+                                        Iss = iss == 1,
+                                        Opv = opv,
+                                        Hiv = hiv,
+                                        Lov = lov,
+                                        Clv = clv,
+                                        Vlv = vlv,
+                                    };
+                            }
                         }
                     }
                 }
             }
-
-            // Notify all awaiters and invoke the done event.
-            CommitDataReadOperation();
+            finally
+            {
+                // Notify all awaiters and invoke the done event.
+                CommitDataReadOperation();
+            }
         } // public override void InitiateExecution()
     } // public class MssqlDbOhlcviReader : OhlcviReader
 }

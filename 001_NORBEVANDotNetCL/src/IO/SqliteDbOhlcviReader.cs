@@ -115,83 +115,88 @@ namespace NORBEVAN.DotNet.CL.IO
 
             // Now read data rows.
             OriginalReadBufferDictionary = new Dictionary<DateTime, CandleRecord>();
-            // An open, query or cast failure escapes this method and CommitDataReadOperation is
-            // not called.
-            using (var conn = new SQLiteConnection(Ss))
+            // An open, query or cast failure escapes this method, after CommitDataReadOperation
+            // has marked the reader failed, or ready with the rows read until then.
+            try
             {
-                conn.Open();
-                using (var command = new SQLiteCommand(sql, conn))
+                using (var conn = new SQLiteConnection(Ss))
                 {
-                    // In seconds. A broad year range may take a while.
-                    command.CommandTimeout = 240; // For possibility, four minutes.
-
-                    // The fallback query text has no parameter markers, so binding is skipped
-                    // exactly when that constant was chosen.
-                    if (sql != SqlSelectAnyOneTemplate)
+                    conn.Open();
+                    using (var command = new SQLiteCommand(sql, conn))
                     {
-                        command.Parameters.AddWithValue("@bs", Bs);
-                        command.Parameters.AddWithValue("@nsym", NSym);
-                        command.Parameters.AddWithValue("@dsym", DSym);
-                        command.Parameters.AddWithValue("@tfr", Tfr);
-                    }
+                        // In seconds. A broad year range may take a while.
+                        command.CommandTimeout = 240; // For possibility, four minutes.
 
-                    using (var reader = command.ExecuteReader())
-                    {
-                        while (reader.Read())
+                        // The fallback query text has no parameter markers, so binding is skipped
+                        // exactly when that constant was chosen.
+                        if (sql != SqlSelectAnyOneTemplate)
                         {
-                            #region Parameters
+                            command.Parameters.AddWithValue("@bs", Bs);
+                            command.Parameters.AddWithValue("@nsym", NSym);
+                            command.Parameters.AddWithValue("@dsym", DSym);
+                            command.Parameters.AddWithValue("@tfr", Tfr);
+                        }
 
-                            // These are unboxing casts, so they need the exact stored CLR types. A
-                            // column that SQLite returns as Int64 or Double instead of int or
-                            // decimal throws InvalidCastException here, as does a NULL.
-                            var bs = (string)reader["bs"];
-                            var nSym = (string)reader["nsym"];
-                            var dSym = (string)reader["dsym"];
-                            var tfr = (string)reader["tfr"];
-                            var iss = (int)reader["iss"];
-                            var year = (int)reader["year"];
-                            var month = (int)reader["month"];
-                            var day = (int)reader["day"];
-                            var hour = (int)reader["hour"];
-                            var minute = (int)reader["minute"];
-                            var opv = (decimal)reader["opv"];
-                            var hiv = (decimal)reader["hiv"];
-                            var lov = (decimal)reader["lov"];
-                            var clv = (decimal)reader["clv"];
-                            var vlv = (int)reader["vlv"];
+                        using (var reader = command.ExecuteReader())
+                        {
+                            while (reader.Read())
+                            {
+                                #region Parameters
 
-                            #endregion Parameters
+                                // These are unboxing casts, so they need the exact stored CLR types. A
+                                // column that SQLite returns as Int64 or Double instead of int or
+                                // decimal throws InvalidCastException here, as does a NULL.
+                                var bs = (string)reader["bs"];
+                                var nSym = (string)reader["nsym"];
+                                var dSym = (string)reader["dsym"];
+                                var tfr = (string)reader["tfr"];
+                                var iss = (int)reader["iss"];
+                                var year = (int)reader["year"];
+                                var month = (int)reader["month"];
+                                var day = (int)reader["day"];
+                                var hour = (int)reader["hour"];
+                                var minute = (int)reader["minute"];
+                                var opv = (decimal)reader["opv"];
+                                var hiv = (decimal)reader["hiv"];
+                                var lov = (decimal)reader["lov"];
+                                var clv = (decimal)reader["clv"];
+                                var vlv = (int)reader["vlv"];
 
-                            // Calculate the date/time.
-                            var dt = new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Utc);
+                                #endregion Parameters
 
-                            // Add the candle at (dt) to the read buffer, if valid and required.
-                            if (!OriginalReadBufferDictionary.ContainsKey(dt) && TimeTools.IsValidDtForTfr(dt, RequestedTfr)
-                                && Util.IsCorrectOhlcvRelation(opv, hiv, lov, clv, vlv)
-                                && TimeTools.IsNotEarlier(dt, RequestedFDt)               // greater than or equal to (RequestedFDt)
-                                && TimeTools.IsNotLater(dt, RequestedLDt)         // smaller than or equal to (RequestedLDt)
-                            )
-                                OriginalReadBufferDictionary[dt] = new CandleRecord()
-                                {
-                                    Bs = bs,
-                                    Nsym = nSym,
-                                    Dsym = dSym,
-                                    Tfr = tfr,
-                                    Dt = dt,
-                                    Iss = iss == 1,
-                                    Opv = opv,
-                                    Hiv = hiv,
-                                    Lov = lov,
-                                    Clv = clv,
-                                    Vlv = vlv,
-                                };
+                                // Calculate the date/time.
+                                var dt = new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Utc);
+
+                                // Add the candle at (dt) to the read buffer, if valid and required.
+                                if (!OriginalReadBufferDictionary.ContainsKey(dt) && TimeTools.IsValidDtForTfr(dt, RequestedTfr)
+                                    && Util.IsCorrectOhlcvRelation(opv, hiv, lov, clv, vlv)
+                                    && TimeTools.IsNotEarlier(dt, RequestedFDt)               // greater than or equal to (RequestedFDt)
+                                    && TimeTools.IsNotLater(dt, RequestedLDt)         // smaller than or equal to (RequestedLDt)
+                                )
+                                    OriginalReadBufferDictionary[dt] = new CandleRecord()
+                                    {
+                                        Bs = bs,
+                                        Nsym = nSym,
+                                        Dsym = dSym,
+                                        Tfr = tfr,
+                                        Dt = dt,
+                                        Iss = iss == 1,
+                                        Opv = opv,
+                                        Hiv = hiv,
+                                        Lov = lov,
+                                        Clv = clv,
+                                        Vlv = vlv,
+                                    };
+                            }
                         }
                     }
                 }
             }
-
-            // Notify all awaiters and invoke the done event.
-            CommitDataReadOperation();
+            finally
+            {
+                // Notify all awaiters and invoke the done event.
+                CommitDataReadOperation();
+            }
         } // public override void InitiateExecution()
     } // public class SqliteDbOhlcviReader : OhlcviReader
 }

@@ -429,7 +429,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common
                     // length check in the loop below.
                     for (var i = 0; i < result.Length; i++)
                         result[i] = mandatoriness[i] ? "Input not set" : null;
-                    return result;
+                    return !result.All(string.IsNullOrWhiteSpace) ? result : null;
                 }
 
                 for (var i = 0; i < result.Length; i++)

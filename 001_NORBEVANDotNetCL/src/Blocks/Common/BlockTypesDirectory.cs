@@ -792,7 +792,22 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common
                 return null;
             }
 
-            var fgndas = new FlowGraph.FlowGraphNodeDescriptor();
+            var fgndas = new FlowGraph.FlowGraphNodeDescriptor
+            {
+                Title = blockType.UniformName,
+                Icon =
+                    blockType.IsInputBlock ?
+                        Properties.Resources.datasource.ToBitmap() :
+                            blockType.IsOutputBlock ?
+                                Properties.Resources.plot.ToBitmap() :
+                                Properties.Resources.gears.ToBitmap(),
+                Height = blockType.Height,
+                Width = blockType.Width,
+                InputsQty = blockType.InputsQty,
+                InputLabels = blockType.InputLabels,
+                OutputsQty = blockType.OutputsQty,
+                OutputLabels = blockType.OutputLabels
+            };
 
             // In designer mode x and y are stored as given. Otherwise SetControlCoordinates
             // converts them relative to the control.

@@ -68,7 +68,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common {
         /// Input blocks are the roots of the chain, so execution starts only from these.
         /// </summary>
         public List<IBlock> FirstBlocks { get { return Blocks.Where(block => block.BlockTypeDesctiptor.IsInputBlock).ToList(); } }
-        public List<IBlock> LastBlocks { get { return _blocks.Where(block => !block.BlockTypeDesctiptor.IsInputBlock).ToList(); } }
+        public List<IBlock> LastBlocks { get { return Blocks.Where(block => !block.BlockTypeDesctiptor.IsInputBlock).ToList(); } }
 
         /// <summary>
         /// One past the highest occupied slot, so ids freed below it by detaching are not reused
@@ -186,10 +186,9 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common {
         /// </summary>
         public void DeserializeFromFile(string file) {
 
-            XmlReader sreader = XmlReader.Create(file);
-            
             XmlDocument doc = new XmlDocument();
-            doc.Load(sreader);
+            using(XmlReader sreader = XmlReader.Create(file))
+                doc.Load(sreader);
             XmlNodeList rootNodes = doc.GetElementsByTagName("norbevanDocument");
             // Exactly one root element is accepted; none or several throw.
             if (rootNodes.Count != 1)
@@ -294,6 +293,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common {
             
             xmlDocumentToWrite.WriteTo(fileWriter);
             fileWriter.Flush();
+            fileWriter.Close();
 
         }
 

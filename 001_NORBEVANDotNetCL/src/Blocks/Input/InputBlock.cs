@@ -59,7 +59,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Input
             OhlcviReader.InitiateExecution();
             Ixr = OhlcviReader.Ixr;
             // When the reader has no indexer, the result carries null arrays. The completion
-            // handler then keeps the previous buffers but still marks the block ready.
+            // handler then gives six empty outputs and marks the block ready.
             if (Ixr == null) { e.Result = new Tuple<DynamicDoubleArray[], Indexer>(null, Ixr); return; }
             // Six outputs in fixed order: open, high, low, close, volume, and 1/0 from Iss. The
             // completion handler checks for exactly 6.
@@ -84,12 +84,16 @@ namespace NORBEVAN.DotNet.CL.Blocks.Input
             if (!e.Cancelled && e.Error == null)
             {
                 var Result = e.Result as Tuple<DynamicDoubleArray[], Indexer>;
-                // Outputs and the indexer are replaced only when the result is complete. Otherwise
-                // the old state stays, yet the block is still reported ready.
+                // Outputs and the indexer are taken from a complete result. Otherwise the outputs
+                // are empty, so no block downstream reads those of an earlier run.
                 if (Result != null && Result.Item2 != null && Result.Item1 != null && Result.Item1.Length == 6)
                 {
                     OutputBuffers = Result.Item1;
                     Ixr = Result.Item2;
+                }
+                else
+                {
+                    OutputBuffers = new[] { new DynamicDoubleArray(), new DynamicDoubleArray(), new DynamicDoubleArray(), new DynamicDoubleArray(), new DynamicDoubleArray(), new DynamicDoubleArray() };
                 }
                 IsReady = true;
                 IsBusy = false;

@@ -22,8 +22,8 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive {
             double[] initArray = Inputs[0].Item1.Outputs[Inputs[0].Item2];
             
             // One shorter than the shorter input because each step reads plainArray at i + 1; for
-            // inputs of length 10 and 8 the result has 7 values.
-            int length = Math.Min(plainArray.Length, initArray.Length) - 1;
+            // inputs of length 10 and 8 the result has 7 values, and an empty input gives none.
+            int length = Math.Max(Math.Min(plainArray.Length, initArray.Length) - 1, 0);
             
             var result = new double[length];
             for(int i = length - 1; i >= 0; i--) {

@@ -29,9 +29,9 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
             }
             var PretransResult = Inputs[0].Item1.Outputs[Inputs[0].Item2];
             var Size = PretransResult == null ? 0 : PretransResult.Length;
-            // Too short or null input yields two empty outputs. This check runs before Min/Max,
-            // which would throw on an empty sequence.
-            if (Size < N) { e.Result = new[] { new double[0], new double[0] }; return; }
+            // Too short, empty or null input yields two empty outputs. This check runs before
+            // Min/Max, which would throw on an empty sequence.
+            if (Size < N || Size < 1) { e.Result = new[] { new double[0], new double[0] }; return; }
             var PointsArrayMin = new double[Size];
             var PointsArrayMax = new double[Size];
             var Constraint = PretransResult.Min();
@@ -53,7 +53,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
                     // when the input holds at least one element.
                     throw new ArgumentException("The argument must not be negative");
                 }
-                else if (PretransResult.Length - i > N)
+                else if (PretransResult.Length - i >= N)
                 {
                     var Element = PretransResult.Skip(i).Take(N).ToArray();
                     PointsArrayMin[i] = Element.Min(); 

@@ -31,9 +31,9 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive {
             if(worker == null) throw new UnspecifiedBackgroundWorkerContextException();
 
             double[] input   = Inputs[0].Item1.Outputs[Inputs[0].Item2];
-            // The result is N shorter than the input, so every window of N elements lies fully
-            // inside the input; with 10 inputs and N = 3 there are 7 results.
-            int length       = input.Length - N;
+            // One result for every window of N elements that lies fully inside the input; with 10
+            // inputs and N = 3 there are 8 results.
+            int length       = input.Length - N + 1;
             if (length < 1) {
                 e.Result = new[] { new double[0] };
                 return;
@@ -42,9 +42,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive {
 
             for(int i = length - 1; i >= 0; i--) {
                 if(worker.CancellationPending) { return; }
-                // Progress divides by the input length, not the result length, so it never reaches
-                // 100.
-                worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(length - i) / Convert.ToDouble(input.Length)));
+                worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(length - i) / Convert.ToDouble(length)));
                 var localbox = input.Skip(i).Take(N).ToArray();
                 double denom = Math.Max(Math.Abs(localbox.Max()), Math.Abs(localbox.Min()));
                 result[i] = Normalization.NormalizeS(input[i], denom);

@@ -84,9 +84,11 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
                         }
                         else
                         {
-                            // Unlike ParseParameters, this load is not wrapped in try, so an
-                            // exception from the loader propagates out of the property getter.
-                            var Net = NetworkUtility.LoadNetwork(Parameters[0]);
+                            // As in ParseParameters, a file the loader fails on counts as not
+                            // loaded.
+                            BasicNetwork Net;
+                            try { Net = NetworkUtility.LoadNetwork(Parameters[0]); }
+                            catch { Net = null; }
                             if (ReferenceEquals(Net, null)) { Result[0] = "Could not load the neural network file specified"; }
                         }
                     }

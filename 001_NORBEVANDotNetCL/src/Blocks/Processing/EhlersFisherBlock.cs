@@ -44,12 +44,14 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing {
                 var localArray = initArray.Skip(i).Take(N).ToArray();
                 var maxInLocalArray = localArray.Max();
                 var minInLocalArray = localArray.Min();
+                // A flat window has no range; its value counts as the middle of it.
+                var position = maxInLocalArray > minInLocalArray ? (initArray[i] - minInLocalArray) / (maxInLocalArray - minInLocalArray) : 0.5;
                 if(i == length - 1 - N) {
                     // The position within the window's range is centered to -0.5..0.5 and scaled
                     // by 0.066; earlier positions add 0.67 of the value after them.
-                    vTemp[i] = 0.066 * ((initArray[i] - minInLocalArray) / (maxInLocalArray - minInLocalArray) - 0.5);
+                    vTemp[i] = 0.066 * (position - 0.5);
                 } else {
-                    vTemp[i] = 0.066 * ((initArray[i] - minInLocalArray) / (maxInLocalArray - minInLocalArray) - 0.5) + 0.67 * vTemp[i + 1];
+                    vTemp[i] = 0.066 * (position - 0.5) + 0.67 * vTemp[i + 1];
                 }
                 // Values beyond ±0.99 are clamped to ±0.999 so that the logarithm below stays
                 // finite.

@@ -81,9 +81,8 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
                     try { Parsed = Double.Parse(Parameters[0]); Parsable = true; }
                     catch { Parsable = false; }
                     Result[0] = (!Parsable || Double.IsNaN(Parsed) || Double.IsInfinity(Parsed)) ? "Invalid real number designation" : null;
-                    // Because && binds tighter than ||, a value of 1.0 or more is flagged as out
-                    // of domain even after a parse failure.
-                    if (Result[0] == null && Parsed <= 0.0 || Parsed >= 1.0) { Result[0] = "Argument out of domain"; }
+                    // Only a valid number is checked against the domain, which is 0 to 1 exclusive.
+                    if (Result[0] == null && (Parsed <= 0.0 || Parsed >= 1.0)) { Result[0] = "Argument out of domain"; }
                 }
                 return Result.All(string.IsNullOrWhiteSpace) ? null : Result;
             }

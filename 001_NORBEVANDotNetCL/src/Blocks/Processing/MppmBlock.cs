@@ -56,10 +56,10 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
             {
                 if (bw.CancellationPending) { return; }
                 bw.ReportProgress(Convert.ToInt32(100.0 * Convert.ToDouble(Size - i) / Convert.ToDouble(Size)));
-                // Windows near the end are truncated. At i = Size − 1 only one point is passed,
-                // not N.
-                var Points = YValues.Skip(i).Take(N).ToArray();
-                PointsArray[i] = Risk.Mppm(Points, XValues.Skip(i).Take(N).ToArray(), Ρ, Δt); ;
+                // Windows near the end are truncated, both to the shorter input. At i = Size − 1
+                // only one point is passed, not N.
+                var Points = YValues.Skip(i).Take(Math.Min(N, Size - i)).ToArray();
+                PointsArray[i] = Risk.Mppm(Points, XValues.Skip(i).Take(Points.Length).ToArray(), Ρ, Δt); ;
             }
             e.Result = new[] { PointsArray };
         }

@@ -31,17 +31,16 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
 
             var xs = Inputs[0].Item1.Outputs[Inputs[0].Item2];
             var ys = Inputs[1].Item1.Outputs[Inputs[1].Item2];
-            // Output length follows the shorter input so both series can be indexed at every i.
-            var rho = new double[Math.Min(xs.Length, ys.Length)];
+            // One output for every full window of N points in the shorter input, so both windows
+            // hold N points at every i.
+            var rho = new double[Math.Max(Math.Min(xs.Length, ys.Length) - N + 1, 0)];
             // Fewer points than one window yields a single empty series instead of a result.
-            if (rho.Length < N) { e.Result = new double[][] { new double[0] }; return; }
+            if (rho.Length < 1) { e.Result = new double[][] { new double[0] }; return; }
 
             for (var i = rho.Length - 1; i >= 0; i--)
             {
                 if (bgWorker.CancellationPending) return;
                 bgWorker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(rho.Length - i) / Convert.ToDouble(rho.Length)));
-                // Near the end Take returns fewer than N items, so the last windows are shorter
-                // than N.
                 var xa = xs.Skip(i).Take(N).ToArray();
                 var ya = ys.Skip(i).Take(N).ToArray();
 

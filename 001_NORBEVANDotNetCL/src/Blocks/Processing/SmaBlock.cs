@@ -27,20 +27,17 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
                 throw new UnspecifiedBackgroundWorkerContextException();
 
             var xs = Inputs[0].Item1.Outputs[Inputs[0].Item2];
-            // Output has Length minus N entries, one fewer than the count of full windows; e.g. 10
-            // points with N=3 give 7 averages.
-            var l = xs.Length - N;
+            // Output has one entry for each full window; e.g. 10 points with N=3 give 8 averages.
+            var l = xs.Length - N + 1;
             // No room for any output gives a single empty series.
             if (l < 1) { e.Result = new double[][] { new double[0] }; return; }
             var sma = new double[l];
             for (var i = l - 1; i >= 0; i--) 
             {
                 if (bgWorker.CancellationPending) return;
-                // Progress divides by the input length rather than l, so it ends below 100; e.g.
-                // l=7 of 10 ends at 70.
-                bgWorker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(l - i) / Convert.ToDouble(xs.Length)));
+                bgWorker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(l - i) / Convert.ToDouble(l)));
 
-                // Every window here holds exactly N items, since i+N is always below the input
+                // Every window here holds exactly N items, since i+N is never above the input
                 // length.
                 var xa = xs.Skip(i).Take(N).ToArray();
                 sma[i] = xa.Average();

@@ -94,10 +94,10 @@ namespace NORBEVAN.DotNet.CL.Utilities.Charting
             var maxX = chart.Series[0].MaxXValue();
 
             // Series 0 is seeded and then visited again in the sequence, which is harmless for
-            // Min. A series with no points yields NaN, and LINQ Min over doubles treats NaN as
-            // smallest, so one empty series makes minX NaN.
+            // Min. A series with no points yields NaN, which LINQ Min over doubles treats as
+            // smallest, so NaN is dropped unless every series is empty.
             minX = new[] { minX }.Concat(chart.Series.Where(series => series != null)
-                .Select(series => series.MinXValue())).Min();
+                .Select(series => series.MinXValue())).Where(x => !double.IsNaN(x)).DefaultIfEmpty(double.NaN).Min();
 
             // LINQ Max over doubles returns NaN only if every value is NaN, so empty series are
             // ignored here as long as some other series has points.
@@ -136,12 +136,12 @@ namespace NORBEVAN.DotNet.CL.Utilities.Charting
                 {
                     var seriesMinY = series.MinYValue();
                     var seriesMaxY = series.MaxYValue();
-                    // A NaN minimum from an empty series never wins these comparisons, so empty
-                    // series do not affect an area's Y range unless the first series seeded NaN.
-                    if (minYs[i] > seriesMinY)
+                    // A NaN from an empty series never wins these comparisons, and a NaN seed from
+                    // an empty first series is replaced by the next value.
+                    if (double.IsNaN(minYs[i]) || minYs[i] > seriesMinY)
                         minYs[i] = seriesMinY;
 
-                    if (maxYs[i] < seriesMaxY)
+                    if (double.IsNaN(maxYs[i]) || maxYs[i] < seriesMaxY)
                         maxYs[i] = seriesMaxY;
                 }
             }

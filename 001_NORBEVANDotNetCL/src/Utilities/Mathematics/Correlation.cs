@@ -101,10 +101,10 @@ namespace NORBEVAN.DotNet.CL.Utilities.Mathematics
 			if( subject.Length != reference.Length )
 				throw new DifferentInputSetsLengthsException();
 
-			// Dense ranks are converted to doubles and passed to Pearson, so tied values keep
-			// equal ranks instead of averaged ones.
-			var subjectRanks = subject.ToRanks().Select( Convert.ToDouble ).ToArray();
-			var referenceRanks = reference.ToRanks().Select( Convert.ToDouble ).ToArray();
+			// Each value's rank is the count of smaller values plus the mean of the places its ties
+			// take, e.g. {2.8, 2.8, 2.9} gives {1.5, 1.5, 3}; the ranks are passed to Pearson.
+			var subjectRanks = subject.Select( x => subject.Count( d => d < x ) + ( subject.Count( d => d == x ) + 1 ) / 2.0 ).ToArray();
+			var referenceRanks = reference.Select( y => reference.Count( d => d < y ) + ( reference.Count( d => d == y ) + 1 ) / 2.0 ).ToArray();
 
 			return subjectRanks.ToPearsonWith( referenceRanks );
 		}

@@ -20,8 +20,8 @@ namespace NORBEVAN.DotNet.CL.Utilities.Mathematics
 			if( subject.Length != reference.Length )
 				throw new DifferentInputSetsLengthsException();
 
-			// Parsed as (1 / (1 - ρ)) * δt; ρ equal to 1 divides by zero.
-			var timeTimesRo = 1 / ( 1 - ρ ) * δt;
+			// ρ equal to 1 divides by zero.
+			var timeTimesRo = 1 / ( ( 1 - ρ ) * δt );
 
 			double cumulative = 0;
 

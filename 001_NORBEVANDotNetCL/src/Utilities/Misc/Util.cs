@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Xml;
 using NORBEVAN.DotNet.CL.Blocks.Common;
@@ -462,7 +463,8 @@ public static class Util {
 
         // Expects exactly 15 comma-separated fields: three symbols, timeframe, year, month, day,
         // hour, minute, flag, open, high, low, close and volume. Any other count, or a field that
-        // fails to parse, gives null instead of throwing.
+        // fails to parse, gives null instead of throwing. Prices have a decimal point in any
+        // culture.
         var values = trimedString.Split(new[] {','});
         if (values.Length != 15)
             return null;
@@ -497,19 +499,19 @@ public static class Util {
             return null;
 
         decimal copv;
-        if (!decimal.TryParse(values[10], out copv))
+        if (!decimal.TryParse(values[10], NumberStyles.Number, CultureInfo.InvariantCulture, out copv))
             return null;
 
         decimal cohv;
-        if (!decimal.TryParse(values[11], out cohv))
+        if (!decimal.TryParse(values[11], NumberStyles.Number, CultureInfo.InvariantCulture, out cohv))
             return null;
 
         decimal colv;
-        if (!decimal.TryParse(values[12], out colv))
+        if (!decimal.TryParse(values[12], NumberStyles.Number, CultureInfo.InvariantCulture, out colv))
             return null;
 
         decimal cclv;
-        if (!decimal.TryParse(values[13], out cclv))
+        if (!decimal.TryParse(values[13], NumberStyles.Number, CultureInfo.InvariantCulture, out cclv))
             return null;
 
         int cvlv;
@@ -578,19 +580,19 @@ public static class Util {
             return null;
 
         decimal copv;
-        if (!decimal.TryParse(values[4], out copv))
+        if (!decimal.TryParse(values[4], NumberStyles.Number, CultureInfo.InvariantCulture, out copv))
             return null;
 
         decimal cohv;
-        if (!decimal.TryParse(values[5], out cohv))
+        if (!decimal.TryParse(values[5], NumberStyles.Number, CultureInfo.InvariantCulture, out cohv))
             return null;
 
         decimal colv;
-        if (!decimal.TryParse(values[6], out colv))
+        if (!decimal.TryParse(values[6], NumberStyles.Number, CultureInfo.InvariantCulture, out colv))
             return null;
 
         decimal cclv;
-        if (!decimal.TryParse(values[7], out cclv))
+        if (!decimal.TryParse(values[7], NumberStyles.Number, CultureInfo.InvariantCulture, out cclv))
             return null;
 
         int cvlv;

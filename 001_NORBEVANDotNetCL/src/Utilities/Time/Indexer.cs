@@ -54,7 +54,7 @@ namespace NORBEVAN.DotNet.CL.Utilities.Time {
     public int IndexFromDt(DateTime dt) => _dtToIntDictionary[dt];
 
     /// <summary>
-    /// Indices above the largest stored one are extrapolated by stepping forward one period at a
+    /// Indices above the largest stored one are extrapolated by stepping back one period at a
     /// time from that index's date (the oldest bar). Negative indices throw.
     /// </summary>
     public DateTime DtFromIndex(int index) {
@@ -67,10 +67,12 @@ namespace NORBEVAN.DotNet.CL.Utilities.Time {
         var runningIndex = maxIndex;
         var runningDt = _intToDtDictionary[runningIndex];
 
-        // Example: max index 9 and index 12 apply three single-period steps to the date at index
-        // 9.
+        // Example: max index 9 and index 12 step the date at index 9 three periods back. Unless
+        // weekends are included, a step that lands on a weekend goes on back to a working date.
         for (; runningIndex < index; runningIndex++)
-          runningDt = runningDt.Add(Tfr, 1, _includeWeekends);
+          do
+            runningDt = Tfr == "n01" ? runningDt.AddMonths(-1) : Tfr == "y01" ? runningDt.AddYears(-1) : runningDt - Tfr.AsTfrStrToTimeSpan();
+          while (!_includeWeekends && !runningDt.IsWorkDt() && Tfr != "n01" && Tfr != "y01");
 
         return runningDt;
       }

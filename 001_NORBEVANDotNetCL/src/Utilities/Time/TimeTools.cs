@@ -151,8 +151,9 @@ namespace NORBEVAN.DotNet.CL.Utilities.Time {
     }
 
     /// <summary>
-    /// Steps dt forward by times periods. Zero or negative times returns dt unchanged, since the
-    /// loops only run while i is below times.
+    /// Steps dt forward by times periods, and with mwDtsOnly on to the next Tuesday to Thursday.
+    /// Zero or negative times returns dt unchanged, since the loops only run while i is below
+    /// times.
     /// </summary>
     public static DateTime Add(this DateTime dt, string tfr, int times = 1, bool skipWeekends = false, bool mwDtsOnly = false) {
       if (!Util.IsCorrectTfrName(tfr))
@@ -307,31 +308,29 @@ namespace NORBEVAN.DotNet.CL.Utilities.Time {
           break;
 
         case "n01":
-          for (var i = 0; i < times; i++) {
+          // A month, quarter or year always holds working days, so none is skipped for a
+          // weekend first day.
+          for (var i = 0; i < times; i++)
             result = result.AddMonths(1);
-            if (!result.IsWorkDt())
-              if (skipWeekends) i--;
-          }
           break;
 
         case "q01":
-          for (var i = 0; i < times; i++) {
+          for (var i = 0; i < times; i++)
             result = result.AddMonths(3);
-            if (!result.IsWorkDt())
-              if (skipWeekends) i--;
-          }
           break;
 
         case "y01":
-          for (var i = 0; i < times; i++) {
+          for (var i = 0; i < times; i++)
             result = result.AddYears(1);
-            if (!result.IsWorkDt())
-              if (skipWeekends) i--;
-          }
           break;
 
         default: throw new UnexpectedStateExpection();
       }
+
+      // Further single steps are taken until a Tuesday, Wednesday or Thursday is reached.
+      if (mwDtsOnly)
+        while (!result.IsMwDt())
+          result = result.Add(tfr, 1, skipWeekends);
 
       return result;
     }
