@@ -188,6 +188,15 @@ namespace NORBEVAN.Tests
                 return block;
             });
             Near(new[] { 0.5 * Math.Log(1.15), 0.5 * Math.Log(1.1), 0 }, outputs[0]);
+            // A shorter reference cuts the windows of both to its length.
+            outputs = Compute(document =>
+            {
+                var block = Attach(document, "mppm", "2", "0.5", "4");
+                Wire(block, 0, Series(document, 0.21, 0.44, 0), 3);
+                Wire(block, 1, Series(document, 0, 0), 3);
+                return block;
+            });
+            Near(new[] { 0.5 * Math.Log(1.15), 0.5 * Math.Log(1.2) }, outputs[0]);
         });
 
         [Fact]
