@@ -1,8 +1,6 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using NORBEVAN.DotNet.CL.Blocks.Common;
 using NORBEVAN.DotNet.CL.IO;
 using NORBEVAN.DotNet.WF.Forms;
@@ -116,17 +114,11 @@ namespace NORBEVAN.Tests
                 var done = false;
                 outputter.RunWorkerCompleted += (sender, e) => done = true;
                 // The numbers keep their decimal point where the culture writes a comma.
-                var culture = Thread.CurrentThread.CurrentCulture;
-                Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-                try
+                WithDecimalComma(() =>
                 {
                     outputter.Go();
                     Pump(() => done);
-                }
-                finally
-                {
-                    Thread.CurrentThread.CurrentCulture = culture;
-                }
+                });
 
                 Assert.Equal(new[] { "0,2020-01-09t00:00,5.5", "1,2020-01-08t00:00,3.5", "2,2020-01-07t00:00,2" }, File.ReadAllLines(file));
             }

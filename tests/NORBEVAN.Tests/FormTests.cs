@@ -1,8 +1,6 @@
 using System;
-using System.Globalization;
 using System.IO;
 using System.Linq;
-using System.Threading;
 using System.Windows.Forms;
 using NORBEVAN.DotNet.CL.Blocks.Common;
 using NORBEVAN.DotNet.WF.Forms;
@@ -337,44 +335,35 @@ namespace NORBEVAN.Tests
             }
         });
 
+        // The exported numbers keep their decimal point where the culture writes a comma.
         [Fact]
-        public void TheGridIsCustomizedAndExported() => OnUiThread(() =>
+        public void TheGridIsCustomizedAndExported() => OnUiThread(() => WithDecimalComma(() =>
         {
-            // The exported numbers keep their decimal point where the culture writes a comma.
-            var culture = Thread.CurrentThread.CurrentCulture;
-            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
-            try
+            using (var form = OpenExample())
             {
-                using (var form = OpenExample())
+                RunToOutput(form);
+                var columns = form.dataGridView.Columns;
+                Assert.Equal("(06) Output-06", columns[8].HeaderText);
+
+                AnsweringDialogs(() => Click(form, "adjustGridToolStripButton"), dialog =>
                 {
-                    RunToOutput(form);
-                    var columns = form.dataGridView.Columns;
-                    Assert.Equal("(06) Output-06", columns[8].HeaderText);
+                    foreach (var hidden in new[] { "checkBox01", "checkBox02", "checkBox03", "checkBox04", "checkBox05" })
+                        Find<CheckBox>(dialog, hidden).Checked = false;
+                    Find<TextBox>(dialog, "textBox00").Text = " Open ";
+                    Find<TextBox>(dialog, "textBox06").Text = "Sma";
+                    return "OK";
+                });
+                Assert.Equal("Open", columns[2].HeaderText);
+                Assert.False(columns[3].Visible);
 
-                    AnsweringDialogs(() => Click(form, "adjustGridToolStripButton"), dialog =>
-                    {
-                        foreach (var hidden in new[] { "checkBox01", "checkBox02", "checkBox03", "checkBox04", "checkBox05" })
-                            Find<CheckBox>(dialog, hidden).Checked = false;
-                        Find<TextBox>(dialog, "textBox00").Text = " Open ";
-                        Find<TextBox>(dialog, "textBox06").Text = "Sma";
-                        return "OK";
-                    });
-                    Assert.Equal("Open", columns[2].HeaderText);
-                    Assert.False(columns[3].Visible);
+                var file = TempFile(".csv");
+                AnsweringDialogs(() => Click(form, "exportGridToolStripButton"), FileDialogAnswer(file));
 
-                    var file = TempFile(".csv");
-                    AnsweringDialogs(() => Click(form, "exportGridToolStripButton"), FileDialogAnswer(file));
-
-                    var lines = File.ReadAllLines(file);
-                    Assert.Equal("(-02) Index,(-01) Dt,Open,Sma", lines[0]);
-                    Assert.Equal("0,2020-02-28t00:00,1.0903,1.09076", lines[1]);
-                    Assert.Equal(37, lines.Length);
-                }
+                var lines = File.ReadAllLines(file);
+                Assert.Equal("(-02) Index,(-01) Dt,Open,Sma", lines[0]);
+                Assert.Equal("0,2020-02-28t00:00,1.0903,1.09076", lines[1]);
+                Assert.Equal(37, lines.Length);
             }
-            finally
-            {
-                Thread.CurrentThread.CurrentCulture = culture;
-            }
-        });
+        }));
     }
 }

@@ -85,6 +85,18 @@ namespace NORBEVAN.Tests
                 ExceptionDispatchInfo.Capture(error).Throw();
         }
 
+        /// <summary>
+        /// Runs action with the UI thread in a culture whose decimal separator is a comma; the
+        /// workers it starts take that culture along.
+        /// </summary>
+        public static void WithDecimalComma(Action action)
+        {
+            var culture = Thread.CurrentThread.CurrentCulture;
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            try { action(); }
+            finally { Thread.CurrentThread.CurrentCulture = culture; }
+        }
+
         public static MainForm Main
         {
             get
