@@ -710,7 +710,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common
                     break;
 
                 case "neuro":
-                    result = new Blocks.Primitive.NeuroBlock();
+                    result = new Primitive.NeuroBlock();
                     break;
 
                 case "nzes":
@@ -792,7 +792,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common
                 return null;
             }
 
-            var fgndas = new FlowGraph.FlowGraphNodeDescriptor
+            var nodeDescriptor = new FlowGraph.FlowGraphNodeDescriptor
             {
                 Title = blockType.UniformName,
                 Icon =
@@ -813,15 +813,15 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common
             // converts them relative to the control.
             if (designerMode)
             {
-                fgndas.X = x;
-                fgndas.Y = y;
+                nodeDescriptor.X = x;
+                nodeDescriptor.Y = y;
             }
             else
             {
-                fgndas.SetControlCoordinates(x, y, control);
+                nodeDescriptor.SetControlCoordinates(x, y, control);
             }
 
-            var result = new FlowGraph.FlowGraphNode(fgndas, control.Model);
+            var result = new FlowGraph.FlowGraphNode(nodeDescriptor, control.Model);
 
             // When autoAdd is false the caller must add the node to the control itself.
             if (autoAdd)

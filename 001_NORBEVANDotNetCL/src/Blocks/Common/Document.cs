@@ -81,8 +81,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common {
         /// negative id appends after the highest used slot. Returns the id the block was given.
         /// </summary>
         public int AttachBlock(IBlock block, int id = -1) {
-            int defaultNextFreeId = NextFreeId;
-            int nextFreeId = id >= 0 ? id : defaultNextFreeId;
+            int nextFreeId = id >= 0 ? id : NextFreeId;
             
             _blocks[nextFreeId] = block;
             _blocks[nextFreeId].Id = nextFreeId;
@@ -107,10 +106,10 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common {
         }
 
         public override string ToString() {
-            string vcaption = string.IsNullOrWhiteSpace(Caption) ? "Untitled" : Caption;
-            string vdescription = string.IsNullOrWhiteSpace(Description) ? string.Empty : " (" + Description + ")";
-            string vfileName = string.IsNullOrWhiteSpace(SourceFile) ? string.Empty : ": " + SourceFile;
-            return base.ToString() + " [ " + vcaption + " ]" + vdescription + vfileName;
+            string caption = string.IsNullOrWhiteSpace(Caption) ? "Untitled" : Caption;
+            string description = string.IsNullOrWhiteSpace(Description) ? string.Empty : " (" + Description + ")";
+            string fileName = string.IsNullOrWhiteSpace(SourceFile) ? string.Empty : ": " + SourceFile;
+            return base.ToString() + " [ " + caption + " ]" + description + fileName;
         }
 
         public void InitiateExecution() {

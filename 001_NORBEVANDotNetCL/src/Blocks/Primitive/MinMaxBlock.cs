@@ -16,7 +16,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
         private int N { get; set; }
         protected override bool ParseParameters()
         {
-            try { int Parsed; if (!int. TryParse(Parameters[0], out Parsed)) { return false; } N = Parsed; }
+            try { int Parsed; if (!int.TryParse(Parameters[0], out Parsed)) { return false; } N = Parsed; }
             catch { return false; }
             return true;
         }
@@ -34,8 +34,8 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
             if (Size < N || Size < 1) { e.Result = new[] { new double[0], new double[0] }; return; }
             var PointsArrayMin = new double[Size];
             var PointsArrayMax = new double[Size];
-            var Constraint = PretransResult.Min();
-            var Constraint2 = PretransResult.Max();
+            var GlobalMin = PretransResult.Min();
+            var GlobalMax = PretransResult.Max();
             for (var i = Size - 1; i >= 0; i--)
             {
                 if (bw.CancellationPending){ return; }
@@ -44,8 +44,8 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
                 // series.
                 if (N == 0)
                 {
-                    PointsArrayMin[i] = Constraint;
-                    PointsArrayMax[i] = Constraint2;
+                    PointsArrayMin[i] = GlobalMin;
+                    PointsArrayMax[i] = GlobalMax;
                 }
                 else if (N < 0)
                 {
@@ -55,9 +55,9 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
                 }
                 else if (PretransResult.Length - i >= N)
                 {
-                    var Element = PretransResult.Skip(i).Take(N).ToArray();
-                    PointsArrayMin[i] = Element.Min(); 
-                    PointsArrayMax[i] = Element.Max();
+                    var Window = PretransResult.Skip(i).Take(N).ToArray();
+                    PointsArrayMin[i] = Window.Min(); 
+                    PointsArrayMax[i] = Window.Max();
                 }
             }
             e.Result = new[] { PointsArrayMin, PointsArrayMax };

@@ -32,18 +32,17 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
             }
             var InputArray = Inputs[0].Item1.Outputs[Inputs[0].Item2];
             if (InputArray == null) { throw new NullReferenceException(); }
-            var DenominatorArray = Inputs.Length > 1 && Inputs[1] != null ? Inputs[1].Item1.Outputs[Inputs[1].Item2] : null;
+            var QuotientArray = Inputs.Length > 1 && Inputs[1] != null ? Inputs[1].Item1.Outputs[Inputs[1].Item2] : null;
             // With two inputs the output is cut to the shorter length. For example, lengths 100
             // and 80 give 80 values.
-            var Size = DenominatorArray == null ? InputArray.Length : Math.Min(InputArray.Length, DenominatorArray.Length);
+            var Size = QuotientArray == null ? InputArray.Length : Math.Min(InputArray.Length, QuotientArray.Length);
             var PointsArray = new double[Size];
             for (var i = Size - 1; i >= 0; i--)
             {
                 if (bw.CancellationPending) { return; }
                 bw.ReportProgress(Convert.ToInt32(100.0 * Convert.ToDouble(Size - i) / Convert.ToDouble(Size)));
-                // Quotient is applied after the element product. The name aside, nothing here
-                // divides.
-                PointsArray[i] = (DenominatorArray == null ? InputArray[i] : InputArray[i] * DenominatorArray[i]) * Quotient;
+                // Quotient is applied after the element product.
+                PointsArray[i] = (QuotientArray == null ? InputArray[i] : InputArray[i] * QuotientArray[i]) * Quotient;
             }
             e.Result = new[] { PointsArray };
         }

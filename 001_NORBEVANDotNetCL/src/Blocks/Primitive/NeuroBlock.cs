@@ -41,15 +41,15 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
                 Inputs[0] == null || 
                 Inputs[0].Item1.Outputs[Inputs[0].Item2] == null ||
                 Inputs[0].Item1.Outputs[Inputs[0].Item2].Length < 1) { e.Result = null; return; }
-            var Inputs1 = Inputs
+            var InputSeries = Inputs
                 .TakeWhile(t => t != null && t.Item1.Outputs[t.Item2] != null && t.Item1.Outputs[t.Item2].Length >= 1)
                 .Select(t => t.Item1.Outputs[t.Item2]).ToArray();
             // All series are read up to the shortest length. For example, lengths 50 and 40 give
             // 40 rows.
-            var Size = Inputs1.Select(s => s.Length).Min();
-            var Outputs = Network.OutputCount;
-            var PointBlocks = new Double[Outputs][];
-            for (var i = 0; i < Outputs; i++) { PointBlocks[i] = new Double[Size]; }
+            var Size = InputSeries.Select(s => s.Length).Min();
+            var OutputsQty = Network.OutputCount;
+            var PointBlocks = new Double[OutputsQty][];
+            for (var i = 0; i < OutputsQty; i++) { PointBlocks[i] = new Double[Size]; }
             for (var i = Size - 1; i >= 0; i--)
             {
                 if (bw.CancellationPending) { return; }
@@ -57,10 +57,10 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
                 // The index is copied so the lambda captures this iteration's value and not the
                 // loop variable.
                 var ix = i;
-                var Inputs2 = Inputs1.Select(s => s[ix]).ToArray();
-                var Outputs2 = new Double[Outputs];
-                Network.Compute(Inputs2, Outputs2);
-                for (var j = 0; j < Outputs; j++) { PointBlocks[j][i] = Outputs2[j]; }
+                var NetworkInput = InputSeries.Select(s => s[ix]).ToArray();
+                var NetworkOutput = new Double[OutputsQty];
+                Network.Compute(NetworkInput, NetworkOutput);
+                for (var j = 0; j < OutputsQty; j++) { PointBlocks[j][i] = NetworkOutput[j]; }
             }
             e.Result = PointBlocks;
         }

@@ -28,24 +28,24 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive
             if (bgWorker == null)
                 throw new UnspecifiedBackgroundWorkerContextException();
 
-            var bs = Inputs[0].Item1.Outputs[Inputs[0].Item2];
-            if (bs == null) throw new NullReferenceException();
+            var xs = Inputs[0].Item1.Outputs[Inputs[0].Item2];
+            if (xs == null) throw new NullReferenceException();
 
             // The second input is optional; when absent or null only the constant is added.
-            var iv = Inputs.Length > 1 && Inputs[1] != null ? Inputs[1].Item1.Outputs[Inputs[1].Item2] : null;
+            var ys = Inputs.Length > 1 && Inputs[1] != null ? Inputs[1].Item1.Outputs[Inputs[1].Item2] : null;
             // With two series the output is cut to the shorter one, e.g. lengths 5 and 3 give 3.
-            var l = iv == null ? bs.Length : Math.Min(bs.Length, iv.Length);
-            var os = new double[l];
+            var l = ys == null ? xs.Length : Math.Min(xs.Length, ys.Length);
+            var sum = new double[l];
 
             for (var i = l - 1; i >= 0; i--)
             {
                 if (bgWorker.CancellationPending) return;
                 bgWorker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(l - i) / Convert.ToDouble(l)));
 
-                os[i] = (iv == null ? bs[i] : bs[i] + iv[i]) + Item;
+                sum[i] = (ys == null ? xs[i] : xs[i] + ys[i]) + Item;
             }
 
-            e.Result = new double[][] { os };
+            e.Result = new double[][] { sum };
         }
 
         public override string[] InvalidParametersReview

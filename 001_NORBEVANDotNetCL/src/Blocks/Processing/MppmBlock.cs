@@ -59,7 +59,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
                 // Windows near the end are truncated, both to the shorter input. At i = Size − 1
                 // only one point is passed, not N.
                 var Points = YValues.Skip(i).Take(Math.Min(N, Size - i)).ToArray();
-                PointsArray[i] = Risk.Mppm(Points, XValues.Skip(i).Take(Points.Length).ToArray(), Ρ, Δt); ;
+                PointsArray[i] = Risk.Mppm(Points, XValues.Skip(i).Take(Points.Length).ToArray(), Ρ, Δt);
             }
             e.Result = new[] { PointsArray };
         }
