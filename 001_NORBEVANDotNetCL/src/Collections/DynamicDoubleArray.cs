@@ -89,8 +89,7 @@ namespace NORBEVAN.DotNet.CL.Collections
         public void Preallocate(int length)
         {
             // Only grows capacity and pads with NaN; never shrinks the list.
-            var size = _storage.Capacity;
-            if (size < length) _storage.Capacity = length;
+            if (_storage.Capacity < length) _storage.Capacity = length;
             while (_storage.Count < length)
                 _storage.Add(double.NaN);
         }

@@ -3,13 +3,10 @@ using System;
 namespace NORBEVAN.DotNet.CL.Exceptions
 {
     /// <summary>
-    ///     Paradox condition in arguments.
+    /// Raised when arguments state conditions that cannot hold at the same time.
     /// </summary>
     internal class ParadoxConditionInArgumentsException : ArgumentException
     {
-        /// <summary>
-        /// Raised when arguments state conditions that cannot hold at the same time.
-        /// </summary>
         public ParadoxConditionInArgumentsException()
         {
         }

@@ -70,9 +70,9 @@ namespace NORBEVAN.DotNet.CL.IO
         /// queries.
         /// </summary>
         private const string SqlSelectWhereTemplate = SqlSelectTemplate + SqlWhereTemplate;
-        private const string SqlWhereAllYearsWhereTemplate = SqlSelectTemplate + SqlWhereAllYearsTemplate;
-        private const string SqlWhereFromYearWhereTemplate = SqlSelectTemplate + SqlWhereFromYearTemplate;
-        private const string SqlWhereToYearWhereTemplate = SqlSelectTemplate + SqlWhereToYearTemplate;
+        private const string SqlSelectWhereAllYearsTemplate = SqlSelectTemplate + SqlWhereAllYearsTemplate;
+        private const string SqlSelectWhereFromYearTemplate = SqlSelectTemplate + SqlWhereFromYearTemplate;
+        private const string SqlSelectWhereToYearTemplate = SqlSelectTemplate + SqlWhereToYearTemplate;
 
         #endregion Sql query text templates
 
@@ -108,15 +108,15 @@ namespace NORBEVAN.DotNet.CL.IO
                  : !string.IsNullOrWhiteSpace(Bs) && !string.IsNullOrWhiteSpace(NSym)
                  && !string.IsNullOrWhiteSpace(DSym) && !string.IsNullOrWhiteSpace(Tfr)
                  && FDt != null && LDt == null
-                    ? string.Format(SqlWhereFromYearWhereTemplate, Bs, NSym, DSym, Tfr, FDt.Value.Year)
+                    ? string.Format(SqlSelectWhereFromYearTemplate, Bs, NSym, DSym, Tfr, FDt.Value.Year)
                  : !string.IsNullOrWhiteSpace(Bs) && !string.IsNullOrWhiteSpace(NSym)
                  && !string.IsNullOrWhiteSpace(DSym) && !string.IsNullOrWhiteSpace(Tfr)
                  && FDt == null && LDt != null
-                    ? string.Format(SqlWhereToYearWhereTemplate, Bs, NSym, DSym, Tfr, LDt.Value.Year)
+                    ? string.Format(SqlSelectWhereToYearTemplate, Bs, NSym, DSym, Tfr, LDt.Value.Year)
                  : !string.IsNullOrWhiteSpace(Bs) && !string.IsNullOrWhiteSpace(NSym)
                  && !string.IsNullOrWhiteSpace(DSym) && !string.IsNullOrWhiteSpace(Tfr)
                  && FDt == null && LDt == null
-                    ? string.Format(SqlWhereAllYearsWhereTemplate, Bs, NSym, DSym, Tfr)
+                    ? string.Format(SqlSelectWhereAllYearsTemplate, Bs, NSym, DSym, Tfr)
                     : SqlSelectAnyOneTemplate;
 
             // Now read data rows.

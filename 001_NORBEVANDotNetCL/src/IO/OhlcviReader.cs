@@ -163,7 +163,6 @@ namespace NORBEVAN.DotNet.CL.IO
             // candle.
             for (var i = Ixr.Indices.Max(); i >= 0; i--)
             {
-                Ixr.DtFromIndex(i);
                 if (ReadBuffer[i] == null && SyntBuffer[i] == null)
                 {
                     // At the last index i+1 is past the end, so a hole there throws

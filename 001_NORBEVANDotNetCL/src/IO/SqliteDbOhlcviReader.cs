@@ -65,9 +65,9 @@ namespace NORBEVAN.DotNet.CL.IO
         private const string SqlWhereToYearTemplate = "where `bs` = @bs and `nsym` = @nsym and `dsym` = @dsym and `tfr` = @tfr and `year` <= {4} and `iss` = 0;";
 
         private const string SqlSelectWhereTemplate = SqlSelectTemplate + SqlWhereTemplate;
-        private const string SqlWhereAllYearsWhereTemplate = SqlSelectTemplate + SqlWhereAllYearsTemplate;
-        private const string SqlWhereFromYearWhereTemplate = SqlSelectTemplate + SqlWhereFromYearTemplate;
-        private const string SqlWhereToYearWhereTemplate = SqlSelectTemplate + SqlWhereToYearTemplate;
+        private const string SqlSelectWhereAllYearsTemplate = SqlSelectTemplate + SqlWhereAllYearsTemplate;
+        private const string SqlSelectWhereFromYearTemplate = SqlSelectTemplate + SqlWhereFromYearTemplate;
+        private const string SqlSelectWhereToYearTemplate = SqlSelectTemplate + SqlWhereToYearTemplate;
 
         #endregion Sql query text templates
 
@@ -102,15 +102,15 @@ namespace NORBEVAN.DotNet.CL.IO
                  : !string.IsNullOrWhiteSpace(Bs) && !string.IsNullOrWhiteSpace(NSym)
                  && !string.IsNullOrWhiteSpace(DSym) && !string.IsNullOrWhiteSpace(Tfr)
                  && FDt != null && LDt == null
-                    ? string.Format(SqlWhereFromYearWhereTemplate, Bs, NSym, DSym, Tfr, FDt.Value.Year)
+                    ? string.Format(SqlSelectWhereFromYearTemplate, Bs, NSym, DSym, Tfr, FDt.Value.Year)
                  : !string.IsNullOrWhiteSpace(Bs) && !string.IsNullOrWhiteSpace(NSym)
                  && !string.IsNullOrWhiteSpace(DSym) && !string.IsNullOrWhiteSpace(Tfr)
                  && FDt == null && LDt != null
-                    ? string.Format(SqlWhereToYearWhereTemplate, Bs, NSym, DSym, Tfr, LDt.Value.Year)
+                    ? string.Format(SqlSelectWhereToYearTemplate, Bs, NSym, DSym, Tfr, LDt.Value.Year)
                  : !string.IsNullOrWhiteSpace(Bs) && !string.IsNullOrWhiteSpace(NSym)
                  && !string.IsNullOrWhiteSpace(DSym) && !string.IsNullOrWhiteSpace(Tfr)
                  && FDt == null && LDt == null
-                    ? string.Format(SqlWhereAllYearsWhereTemplate, Bs, NSym, DSym, Tfr)
+                    ? string.Format(SqlSelectWhereAllYearsTemplate, Bs, NSym, DSym, Tfr)
                     : SqlSelectAnyOneTemplate;
 
             // Now read data rows.
@@ -125,7 +125,7 @@ namespace NORBEVAN.DotNet.CL.IO
                     using (var command = new SQLiteCommand(sql, conn))
                     {
                         // In seconds. A broad year range may take a while.
-                        command.CommandTimeout = 240; // For possibility, four minutes.
+                        command.CommandTimeout = 240; // four minutes.
 
                         // The fallback query text has no parameter markers, so binding is skipped
                         // exactly when that constant was chosen.

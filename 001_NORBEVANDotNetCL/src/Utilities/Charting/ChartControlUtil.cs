@@ -324,7 +324,7 @@ namespace NORBEVAN.DotNet.CL.Utilities.Charting
                     // points.
                     maxsByAreas[i] = seriesByThisArea[0].Points.Select(point => point.XValue).Max();
                     var i1 = i;
-                    bool IsMaximumGreater(double thisSeriesMin) => thisSeriesMin > maxsByAreas[i1];
+                    bool IsMaximumGreater(double thisSeriesMax) => thisSeriesMax > maxsByAreas[i1];
                     foreach (var max in seriesByThisArea.Select(series => series.Points.Select(point => point.XValue).Max())
                         .Where(IsMaximumGreater))
                         maxsByAreas[i] = max;
@@ -340,8 +340,7 @@ namespace NORBEVAN.DotNet.CL.Utilities.Charting
             if (chart.ChartAreas == null || chart.ChartAreas.Count(area => area != null) < 1)
                 return null;
             // A null area gives NaN, which keeps the array index aligned with ChartAreas.
-            var arrayToReturn = chart.ChartAreas.Select(area => area == null ? double.NaN : area.AxisX.Minimum).ToArray();
-            return arrayToReturn;
+            return chart.ChartAreas.Select(area => area == null ? double.NaN : area.AxisX.Minimum).ToArray();
         }
 
         public static double[] GetMaxChartXs(this Chart chart)

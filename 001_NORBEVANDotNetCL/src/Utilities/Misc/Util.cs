@@ -260,14 +260,14 @@ public static class Util {
 
     public static Tuple<int, int>[] ToInputIdsArray(this List<XmlNode> xmlNodes) {
         var result = new DynamicRefArray<Tuple<int, int>>();
-        var xmlnParameters = xmlNodes.Where(xmlNode => xmlNode.Name == "input" && xmlNode.Attributes != null && xmlNode.Attributes.Count >= 3);
+        var xmlnInputs = xmlNodes.Where(xmlNode => xmlNode.Name == "input" && xmlNode.Attributes != null && xmlNode.Attributes.Count >= 3);
 
-        foreach (XmlNode xmlnParameter in xmlnParameters) {
+        foreach (XmlNode xmlnInput in xmlnInputs) {
             // Each input maps slot "i" to a pair of source block id and output index on that
             // block; a missing attribute or a non-integer value throws.
-            result[int.Parse(CleanString(xmlnParameter.Attributes["i"].Value))] = new Tuple<int, int>(
-                int.Parse(CleanString(xmlnParameter.Attributes["block"].Value)),
-                int.Parse(CleanString(xmlnParameter.Attributes["output"].Value)));
+            result[int.Parse(CleanString(xmlnInput.Attributes["i"].Value))] = new Tuple<int, int>(
+                int.Parse(CleanString(xmlnInput.Attributes["block"].Value)),
+                int.Parse(CleanString(xmlnInput.Attributes["output"].Value)));
         }
 
         return result.ToArray();
@@ -360,14 +360,14 @@ public static class Util {
         if (qty < 1)
             return false;
 
-        bool hasNnnEqual = false;
+        bool hasUnequal = false;
 
         for (int i = 1; i < n; i++) {
             if (block.Outputs[i].Length != qty) {
-                hasNnnEqual = true;
+                hasUnequal = true;
             }
         }
-        return !hasNnnEqual;
+        return !hasUnequal;
     }
 
 
@@ -399,7 +399,7 @@ public static class Util {
     #endregion Array helpers
 
 
-    #region Synesthesize
+    #region Synthesize
 
     public static Tuple<double, double, double, double, int, bool> SynthesizeNext(
         this Tuple<double, double, double, double, int, bool> prototype
@@ -441,7 +441,7 @@ public static class Util {
             };
     }
 
-    #endregion Synesthesize
+    #endregion Synthesize
 
 
     public static void MyAssert(bool condition, string failureMessage = null) {
@@ -456,30 +456,30 @@ public static class Util {
 
 
     public static CandleRecord ToCandleRecordAsNorbevanCsvLine(this string s) {
-        var trimedString = string.IsNullOrWhiteSpace(s) ? null : s.Trim().ToLower();
+        var trimmedString = string.IsNullOrWhiteSpace(s) ? null : s.Trim().ToLower();
 
-        if (trimedString == null)
+        if (trimmedString == null)
             return null;
 
         // Expects exactly 15 comma-separated fields: three symbols, timeframe, year, month, day,
         // hour, minute, flag, open, high, low, close and volume. Any other count, or a field that
         // fails to parse, gives null instead of throwing. Prices have a decimal point in any
         // culture.
-        var values = trimedString.Split(new[] {','});
+        var values = trimmedString.Split(new[] {','});
         if (values.Length != 15)
             return null;
 
-        var bidSym = values[0].Trim();
-        var nomSym = values[1].Trim();
-        var depSym = values[2].Trim();
+        var bs = values[0].Trim();
+        var nSym = values[1].Trim();
+        var dSym = values[2].Trim();
         var tfr = values[3].Trim();
 
         int year;
         if (!int.TryParse(values[4], out year))
             return null;
 
-        int mont;
-        if (!int.TryParse(values[5], out mont))
+        int month;
+        if (!int.TryParse(values[5], out month))
             return null;
 
         int day;
@@ -490,50 +490,50 @@ public static class Util {
         if (!int.TryParse(values[7], out hour))
             return null;
 
-        int mnts;
-        if (!int.TryParse(values[8], out mnts))
+        int minute;
+        if (!int.TryParse(values[8], out minute))
             return null;
 
-        int ciss;
-        if (!int.TryParse(values[9], out ciss))
+        int iss;
+        if (!int.TryParse(values[9], out iss))
             return null;
 
-        decimal copv;
-        if (!decimal.TryParse(values[10], NumberStyles.Number, CultureInfo.InvariantCulture, out copv))
+        decimal opv;
+        if (!decimal.TryParse(values[10], NumberStyles.Number, CultureInfo.InvariantCulture, out opv))
             return null;
 
-        decimal cohv;
-        if (!decimal.TryParse(values[11], NumberStyles.Number, CultureInfo.InvariantCulture, out cohv))
+        decimal hiv;
+        if (!decimal.TryParse(values[11], NumberStyles.Number, CultureInfo.InvariantCulture, out hiv))
             return null;
 
-        decimal colv;
-        if (!decimal.TryParse(values[12], NumberStyles.Number, CultureInfo.InvariantCulture, out colv))
+        decimal lov;
+        if (!decimal.TryParse(values[12], NumberStyles.Number, CultureInfo.InvariantCulture, out lov))
             return null;
 
-        decimal cclv;
-        if (!decimal.TryParse(values[13], NumberStyles.Number, CultureInfo.InvariantCulture, out cclv))
+        decimal clv;
+        if (!decimal.TryParse(values[13], NumberStyles.Number, CultureInfo.InvariantCulture, out clv))
             return null;
 
-        int cvlv;
-        if (!int.TryParse(values[14], out cvlv))
+        int vlv;
+        if (!int.TryParse(values[14], out vlv))
             return null;
 
         // Seconds are always zero and the time is taken as UTC; numbers out of range, such as
         // month 13, make the DateTime constructor throw instead of returning null.
-        var dt = new DateTime(year, mont, day, hour, mnts, 0, DateTimeKind.Utc);
+        var dt = new DateTime(year, month, day, hour, minute, 0, DateTimeKind.Utc);
 
         return new CandleRecord() {
-            Bs = bidSym,
-            Nsym = nomSym,
-            Dsym = depSym,
+            Bs = bs,
+            Nsym = nSym,
+            Dsym = dSym,
             Tfr = tfr,
             Dt = dt,
-            Iss = ciss == 1,
-            Opv = copv,
-            Hiv = cohv,
-            Lov = colv,
-            Clv = cclv,
-            Vlv = cvlv
+            Iss = iss == 1,
+            Opv = opv,
+            Hiv = hiv,
+            Lov = lov,
+            Clv = clv,
+            Vlv = vlv
         };
     }
 
@@ -544,27 +544,27 @@ public static class Util {
             return null;
 
         // All spaces are removed as well as trimmed, so "1.2 345" parses as 1.2345.
-        var trimedString = string.IsNullOrWhiteSpace(s) ? null : s.Trim().ToLower().Replace(" ", "");
+        var trimmedString = string.IsNullOrWhiteSpace(s) ? null : s.Trim().ToLower().Replace(" ", "");
 
-        if (trimedString == null)
+        if (trimmedString == null)
             return null;
 
-        var values = trimedString.Split(new[] { ',' });
+        var values = trimmedString.Split(new[] { ',' });
         // Nine or ten fields are accepted; only the first nine are read.
         if (values.Length < 9 || values.Length > 10)
             return null;
 
-        string nomSym;
-        string depSym;
+        string nSym;
+        string dSym;
 
         if (!string.IsNullOrWhiteSpace(extraDsym)) {
-            nomSym = values[0];
-            depSym = extraDsym;
+            nSym = values[0];
+            dSym = extraDsym;
         } else {
             // Without extraDsym the first field is split in half, so "eurusd" gives "eur" and
             // "usd"; with an odd length the second half gets the extra character.
-            nomSym = values[0].Substring(0, values[0].Length/2);
-            depSym = values[0].Substring(values[0].Length / 2, values[0].Length - values[0].Length / 2);
+            nSym = values[0].Substring(0, values[0].Length/2);
+            dSym = values[0].Substring(values[0].Length / 2, values[0].Length - values[0].Length / 2);
         }
 
         string tfr;
@@ -579,38 +579,38 @@ public static class Util {
         if (!dt.HasValue)
             return null;
 
-        decimal copv;
-        if (!decimal.TryParse(values[4], NumberStyles.Number, CultureInfo.InvariantCulture, out copv))
+        decimal opv;
+        if (!decimal.TryParse(values[4], NumberStyles.Number, CultureInfo.InvariantCulture, out opv))
             return null;
 
-        decimal cohv;
-        if (!decimal.TryParse(values[5], NumberStyles.Number, CultureInfo.InvariantCulture, out cohv))
+        decimal hiv;
+        if (!decimal.TryParse(values[5], NumberStyles.Number, CultureInfo.InvariantCulture, out hiv))
             return null;
 
-        decimal colv;
-        if (!decimal.TryParse(values[6], NumberStyles.Number, CultureInfo.InvariantCulture, out colv))
+        decimal lov;
+        if (!decimal.TryParse(values[6], NumberStyles.Number, CultureInfo.InvariantCulture, out lov))
             return null;
 
-        decimal cclv;
-        if (!decimal.TryParse(values[7], NumberStyles.Number, CultureInfo.InvariantCulture, out cclv))
+        decimal clv;
+        if (!decimal.TryParse(values[7], NumberStyles.Number, CultureInfo.InvariantCulture, out clv))
             return null;
 
-        int cvlv;
-        if (!int.TryParse(values[8], out cvlv))
+        int vlv;
+        if (!int.TryParse(values[8], out vlv))
             return null;
 
         return new CandleRecord() {
             Bs = null,
-            Nsym = nomSym,
-            Dsym = depSym,
+            Nsym = nSym,
+            Dsym = dSym,
             Tfr = tfr,
             Dt = dt,
             Iss = false,
-            Opv = copv,
-            Hiv = cohv,
-            Lov = colv,
-            Clv = cclv,
-            Vlv = cvlv
+            Opv = opv,
+            Hiv = hiv,
+            Lov = lov,
+            Clv = clv,
+            Vlv = vlv
         };
     }
 
