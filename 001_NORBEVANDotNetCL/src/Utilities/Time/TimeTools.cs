@@ -496,8 +496,8 @@ namespace NORBEVAN.DotNet.CL.Utilities.Time {
     /// Keeps the Kind of dt; 2020-01-31 15:00 gives 2020-02-01 00:00.
     /// </summary>
     public static DateTime ToNextDayZero(this DateTime dt) {
-      var lDt = dt.Date.AddDays(1);
-      return new DateTime(lDt.Year, lDt.Month, lDt.Day, 0, 0, 0, 0, dt.Kind);
+      var nextDay = dt.Date.AddDays(1);
+      return new DateTime(nextDay.Year, nextDay.Month, nextDay.Day, 0, 0, 0, 0, dt.Kind);
     }
 
     public static DateTime ToThisDayZero(this DateTime dt) => new DateTime(dt.Year, dt.Month, dt.Day, 0, 0, 0, 0, dt.Kind);
