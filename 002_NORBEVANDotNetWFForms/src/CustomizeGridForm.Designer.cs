@@ -10,9 +10,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             }
             base.Dispose(disposing);
         }
-        private void InitializeComponent
-          (
-          )
+        private void InitializeComponent()
         {
             this.splitContainer1 = new System.Windows.Forms.SplitContainer();
             this.textBox26 = new System.Windows.Forms.TextBox();
