@@ -15,7 +15,7 @@ namespace NORBEVAN.DotNet.WF.Forms
 
         #endregion
 
-        #region Event Listners
+        #region Event Listeners
 
         private void DatasourcesForm_Load(object sender, EventArgs e)
         {
@@ -218,7 +218,7 @@ namespace NORBEVAN.DotNet.WF.Forms
 
         #endregion
 
-        #region Proeprties
+        #region Properties
 
         /// <summary>
         /// This is only valid while the form is an MDI child of MainForm. Otherwise it is null and
@@ -234,7 +234,7 @@ namespace NORBEVAN.DotNet.WF.Forms
         public void RefreshDatasourcesList()
         {
             var items = MainForm.Datasources;
-            var default項 = MainForm.DefaultDs;
+            var defaultDs = MainForm.DefaultDs;
 
             while (listBox.Items.Count > 0) listBox.Items.RemoveAt(0);
 
@@ -248,7 +248,7 @@ namespace NORBEVAN.DotNet.WF.Forms
                 dsSsTextBox.Text = string.Empty;
             }
 
-            toolStripStatusLabel1.Text = string.Format("Default: {0}", default項 == null ? "none" : default項.Name);
+            toolStripStatusLabel1.Text = string.Format("Default: {0}", defaultDs == null ? "none" : defaultDs.Name);
         }
 
         #endregion

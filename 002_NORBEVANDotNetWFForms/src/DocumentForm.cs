@@ -154,7 +154,6 @@ namespace NORBEVAN.DotNet.WF.Forms
                 Document.InitiateExecution();
             else
             {
-                var s = Document.InvalidBlocksReview;
                 MessageBox.Show("Some blocks or data sources are not configured correctly. " +
                                 "Please review your flow chart and data sources.",
                     "Error",
@@ -308,14 +307,14 @@ namespace NORBEVAN.DotNet.WF.Forms
             chart.AutoLayout();
         }
 
-        private void customizeGridStripButton_Click(object sender, EventArgs e)
+        private void customizeGridToolStripButton_Click(object sender, EventArgs e)
         {
             var form = new CustomizeGridForm(this);
             form.ShowDialog();
             form.Dispose();
         }
 
-        private void exportGridToolStripButtonStripButton_Click(object sender, EventArgs e)
+        private void exportGridToolStripButton_Click(object sender, EventArgs e)
         {
             SaveGridDataToFile(true);
         }
@@ -706,7 +705,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.adjustGridToolStripButton.Name = "adjustGridToolStripButton";
             this.adjustGridToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.adjustGridToolStripButton.Text = "Customize grid...";
-            this.adjustGridToolStripButton.Click += new System.EventHandler(this.customizeGridStripButton_Click);
+            this.adjustGridToolStripButton.Click += new System.EventHandler(this.customizeGridToolStripButton_Click);
             // 
             // exportGridToolStripButton
             // 
@@ -716,7 +715,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.exportGridToolStripButton.Name = "exportGridToolStripButton";
             this.exportGridToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.exportGridToolStripButton.Text = "Export grid data...";
-            this.exportGridToolStripButton.Click += new System.EventHandler(this.exportGridToolStripButtonStripButton_Click);
+            this.exportGridToolStripButton.Click += new System.EventHandler(this.exportGridToolStripButton_Click);
             // 
             // DocumentForm
             // 

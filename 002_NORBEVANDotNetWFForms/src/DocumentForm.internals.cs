@@ -262,7 +262,7 @@ namespace NORBEVAN.DotNet.WF.Forms
                     tertiaryLinesDataPoints.Add(o);
                 }
             }
-            // Display oper, high, low, close 
+            // Display open, high, low, close 
             if (opvDataPoints != null)
             {
                 // The candlestick series is index 0. Line series then start at 1, or at 0 when
@@ -305,9 +305,9 @@ namespace NORBEVAN.DotNet.WF.Forms
             }
             if (tertiaryLinesDataPoints != null)
             {
-                var caTernary = chart.ChartAreas["tertiaryChartArea"];
-                caTernary.AlignWithChartArea = "mainChartArea";
-                caTernary.Visible = true;
+                var caTertiary = chart.ChartAreas["tertiaryChartArea"];
+                caTertiary.AlignWithChartArea = "mainChartArea";
+                caTertiary.Visible = true;
                 foreach (var list in tertiaryLinesDataPoints)
                 {
                     if (chart.Series.Count <= chartIndex)
@@ -342,17 +342,17 @@ namespace NORBEVAN.DotNet.WF.Forms
             // Setting Columns
             for (int i = -2; i < columnsCount; i++)
             {
-                var a = i.ToString();
-                var b = a;
+                var columnName = i.ToString();
+                var label = columnName;
                 if (i < 0) // incl first 2 fixed columns (-2:Index, -1: Dt)
                     switch (i)
                     {
-                        case -2: b = "Index"; break;
-                        case -1: b = "Dt"; break;
+                        case -2: label = "Index"; break;
+                        case -1: label = "Dt"; break;
                     }
                 else
-                    b = labels != null && labels.Length > i && !string.IsNullOrWhiteSpace(labels[i]) ? labels[i] : string.Format("Output-{0:00}", i);
-                dataGridView.Columns.Add(a, string.Format("({1:00}) {0}", b, i));
+                    label = labels != null && labels.Length > i && !string.IsNullOrWhiteSpace(labels[i]) ? labels[i] : string.Format("Output-{0:00}", i);
+                dataGridView.Columns.Add(columnName, string.Format("({1:00}) {0}", label, i));
             }
 
             // Setting Rows
@@ -363,18 +363,18 @@ namespace NORBEVAN.DotNet.WF.Forms
             // after a decimal point, which keeps the exported CSV's columns apart.
             for (int r = 0; r < rowsQty; r++)
             {
-                var l = new List<object>() { r, block.Ixr.DtFromIndex(r).ToShortIsoDtStr(false) };
+                var cells = new List<object>() { r, block.Ixr.DtFromIndex(r).ToShortIsoDtStr(false) };
                 for (int c = 0; c < columnsCount; c++)
                 {
                     var column = blockOutputs[c];
-                    object o;
+                    object cell;
                     if (column == null || column.Length <= r || double.IsNaN(column[r]))
-                        o = null;
+                        cell = null;
                     else
-                        o = string.Format(CultureInfo.InvariantCulture, "{0:0.######}", column[r]);
-                    l.Add(o);
+                        cell = string.Format(CultureInfo.InvariantCulture, "{0:0.######}", column[r]);
+                    cells.Add(cell);
                 }
-                dataGridView.Rows.Add(l.ToArray());
+                dataGridView.Rows.Add(cells.ToArray());
             }
         }
 
@@ -399,37 +399,37 @@ namespace NORBEVAN.DotNet.WF.Forms
             var columnsCount = columns.Count;
             var rowCount = rows.Count;
 
-            var a = new StringBuilder();
+            var sb = new StringBuilder();
             for (int c = 0; c < columnsCount; c++)
             {
                 if (!columns[c].Visible)
                     continue;
-                a.Append(columns[c].HeaderText);
-                a.Append(',');
+                sb.Append(columns[c].HeaderText);
+                sb.Append(',');
             }
-            string b = a.ToString();
+            string line = sb.ToString();
             if (writeHeader)
             {
-                if (b.EndsWith(","))
-                    b = b.Substring(0, b.Length - 1);
-                sw.WriteLine(b);
+                if (line.EndsWith(","))
+                    line = line.Substring(0, line.Length - 1);
+                sw.WriteLine(line);
             }
-            a.Clear();
+            sb.Clear();
             for (int i = 0; i < rowCount; i++)
             {
                 for (int j = 0; j < columnsCount; j++)
                 {
                     if (!columns[j].Visible)
                         continue;
-                    a.Append(rows[i].Cells[j].Value);
-                    a.Append(',');
+                    sb.Append(rows[i].Cells[j].Value);
+                    sb.Append(',');
                 }
-                b = a.ToString();
-                if (b.EndsWith(","))
-                    b = b.Substring(0, b.Length - 1);
-                if (b.Any(c => c != ','))
-                    sw.WriteLine(b);
-                a.Clear();
+                line = sb.ToString();
+                if (line.EndsWith(","))
+                    line = line.Substring(0, line.Length - 1);
+                if (line.Any(c => c != ','))
+                    sw.WriteLine(line);
+                sb.Clear();
             }
             sw.Close();
             sw.Dispose();
@@ -444,30 +444,29 @@ namespace NORBEVAN.DotNet.WF.Forms
         {
             if (Document != null && Document.Blocks != null)
             {
-                var r = new List<IBlock>();
+                var newBlocks = new List<IBlock>();
                 // The first pass adds nodes for all new blocks. Links are added afterwards so
                 // every source block already has a node. Only inputs of newly shown blocks are
                 // linked.
                 foreach (var rightBlock in Document.Blocks.Where(rightBlock => !flowGraphView.HasCorrespondingNode(rightBlock)))
                 {
                     flowGraphView.AddNewNode(rightBlock.FlowGraphNodeDescriptor);
-                    r.Add(rightBlock);
+                    newBlocks.Add(rightBlock);
                 }
-                foreach (var rightBlock in r.Where(newBlock => newBlock.Inputs != null))
+                foreach (var rightBlock in newBlocks.Where(newBlock => newBlock.Inputs != null))
                 {
-                    var leftFgNode = flowGraphView.GetCorrespondingNode(rightBlock);
+                    var rightFgNode = flowGraphView.GetCorrespondingNode(rightBlock);
                     for (int j = 0; j < rightBlock.Inputs.Length; j++)
                     {
                         if (rightBlock.Inputs[j] == null)
                             continue;
-                        // leftConnector is this block's input j, and rightConnector is output
-                        // Item2 of the source block. The link is built output first, as in
-                        // LinkAdded, where the left side is the source.
-                        var leftConnector = leftFgNode.InputConnectors[j];
+                        // rightConnector is this block's input j, and leftConnector is output Item2
+                        // of the source block, as in LinkAdded, where the left side is the source.
+                        var rightConnector = rightFgNode.InputConnectors[j];
                         var leftBlock = rightBlock.Inputs[j].Item1;
-                        var rightFgNode = flowGraphView.GetCorrespondingNode(leftBlock);
-                        var rightConnector = rightFgNode.OutputConnectors[rightBlock.Inputs[j].Item2];
-                        flowGraphView.Model.Links.Add(new FlowGraphLink(rightConnector, leftConnector));
+                        var leftFgNode = flowGraphView.GetCorrespondingNode(leftBlock);
+                        var leftConnector = leftFgNode.OutputConnectors[rightBlock.Inputs[j].Item2];
+                        flowGraphView.Model.Links.Add(new FlowGraphLink(leftConnector, rightConnector));
                     }
                 }
             }
