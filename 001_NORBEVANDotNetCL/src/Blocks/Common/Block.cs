@@ -219,9 +219,9 @@ namespace NORBEVAN.DotNet.CL.Blocks.Common
                         sb.Append('(');
                         for (var i = 0; i < Parameters.Length; i++)
                         {
-                            var Parameter = String.IsNullOrWhiteSpace(Parameters[i]) ? "" : Parameters[i];
+                            var parameter = String.IsNullOrWhiteSpace(Parameters[i]) ? "" : Parameters[i];
                             if (i > 0) sb.Append(',');
-                            sb.Append(Parameter);
+                            sb.Append(parameter);
                         }
                         sb.Append(')');
                     }

@@ -30,13 +30,13 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive {
             BackgroundWorker worker = sender as BackgroundWorker;
             if(worker == null) throw new UnspecifiedBackgroundWorkerContextException();
 
-            double[] initArray1 = Inputs[0].Item1.Outputs[Inputs[0].Item2];
-            if(initArray1 == null) throw new NullReferenceException();
+            double[] dividendArray = Inputs[0].Item1.Outputs[Inputs[0].Item2];
+            if(dividendArray == null) throw new NullReferenceException();
 
-            double[] initArray2 = Inputs.Length > 1 && Inputs[1] != null ? Inputs[1].Item1.Outputs[Inputs[1].Item2] : null;
+            double[] divisorArray = Inputs.Length > 1 && Inputs[1] != null ? Inputs[1].Item1.Outputs[Inputs[1].Item2] : null;
 
             // With two inputs the result is as long as the shorter one.
-            int length = initArray2 == null ? initArray1.Length : Math.Min(initArray1.Length, initArray2.Length);
+            int length = divisorArray == null ? dividendArray.Length : Math.Min(dividendArray.Length, divisorArray.Length);
             
             var result = new double[length];
             for(int i = length - 1; i >= 0; i--) {
@@ -45,7 +45,7 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive {
                 // A zero element in the second input yields NaN for that position rather than an
                 // infinity. With no second input each value is only divided by the divisor; for
                 // example 6 over 3 with divisor 2 gives 1.
-                result[i] = ((initArray2 == null ? initArray1[i] : initArray2[i] == 0 ? double.NaN : initArray1[i] / initArray2[i]) / Divisor);
+                result[i] = ((divisorArray == null ? dividendArray[i] : divisorArray[i] == 0 ? double.NaN : dividendArray[i] / divisorArray[i]) / Divisor);
             }
 
             e.Result = new double[][] { result };

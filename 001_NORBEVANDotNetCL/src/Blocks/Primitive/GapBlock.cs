@@ -16,20 +16,20 @@ namespace NORBEVAN.DotNet.CL.Blocks.Primitive {
             BackgroundWorker worker = sender as BackgroundWorker;
             if(worker == null) throw new UnspecifiedBackgroundWorkerContextException();
 
-            double[] plainArray = Inputs[1].Item1.Outputs[Inputs[1].Item2];
-            if(plainArray == null) throw new NullReferenceException();
+            double[] clv = Inputs[1].Item1.Outputs[Inputs[1].Item2];
+            if(clv == null) throw new NullReferenceException();
 
-            double[] initArray = Inputs[0].Item1.Outputs[Inputs[0].Item2];
+            double[] opv = Inputs[0].Item1.Outputs[Inputs[0].Item2];
             
-            // One shorter than the shorter input because each step reads plainArray at i + 1; for
+            // One shorter than the shorter input because each step reads clv at i + 1; for
             // inputs of length 10 and 8 the result has 7 values, and an empty input gives none.
-            int length = Math.Max(Math.Min(plainArray.Length, initArray.Length) - 1, 0);
+            int length = Math.Max(Math.Min(clv.Length, opv.Length) - 1, 0);
             
             var result = new double[length];
             for(int i = length - 1; i >= 0; i--) {
                 if(worker.CancellationPending) { return; }
                 worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(length - i) / Convert.ToDouble(length)));
-                result[i] = initArray[i] - plainArray[i + 1];
+                result[i] = opv[i] - clv[i + 1];
             }
 
             e.Result = new double[][] { result };

@@ -9,7 +9,7 @@ using NORBEVAN.DotNet.CL.Utilities.Mathematics;
 namespace NORBEVAN.DotNet.CL.Blocks.Processing {
     /// <summary>
     /// Computes a smoothed true range from four inputs, the range being the largest of high minus
-    /// low and the distances from high and low to the next element of the fourth input.
+    /// low and the distances from high and low to the close at index i+1.
     /// </summary>
     public class AtrBlock : Block {
 
@@ -28,26 +28,25 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing {
             BackgroundWorker worker = sender as BackgroundWorker;
             if(worker == null) throw new UnspecifiedBackgroundWorkerContextException();
 
-            double[] initArray1 = Inputs[0].Item1.Outputs[Inputs[0].Item2];
-            if(initArray1 == null) throw new NullReferenceException();
+            double[] opv = Inputs[0].Item1.Outputs[Inputs[0].Item2];
+            if(opv == null) throw new NullReferenceException();
 
-            double[] initArray2 = Inputs[1].Item1.Outputs[Inputs[1].Item2];
-            double[] initArray3 = Inputs[2].Item1.Outputs[Inputs[2].Item2];
-            double[] initArray4 = Inputs[3].Item1.Outputs[Inputs[3].Item2];
+            double[] hiv = Inputs[1].Item1.Outputs[Inputs[1].Item2];
+            double[] lov = Inputs[2].Item1.Outputs[Inputs[2].Item2];
+            double[] clv = Inputs[3].Item1.Outputs[Inputs[3].Item2];
 
             
-            // One shorter than the shortest input because each step reads the fourth input at i +
-            // 1.
-            int length = Math.Min(Math.Min(initArray1.Length, initArray4.Length), Math.Min(initArray2.Length, initArray3.Length)) - 1;
+            // One shorter than the shortest input because each step reads the close at i + 1.
+            int length = Math.Min(Math.Min(opv.Length, clv.Length), Math.Min(hiv.Length, lov.Length)) - 1;
             
             var result = new double[length];
             for(int i = length - 1; i >= 0; i--) {
                 if(worker.CancellationPending) { return; }
                 worker.ReportProgress(Convert.ToInt32(100 * Convert.ToDouble(length - i) / Convert.ToDouble(length)));
-                double res1 = initArray2[i] - initArray3[i];
-                double res2 = Math.Abs(initArray2[i] - initArray4[i + 1]);
-                double res3 = Math.Abs(initArray3[i] - initArray4[i + 1]);
-                double dist = Math.Max(res1, Math.Max(res2, res3));
+                double first = hiv[i] - lov[i];
+                double second = Math.Abs(hiv[i] - clv[i + 1]);
+                double third = Math.Abs(lov[i] - clv[i + 1]);
+                double dist = Math.Max(first, Math.Max(second, third));
                 // The last position seeds the average with the range divided by N; each earlier
                 // one takes (previous * (N - 1) + range) / N. With N = 14, a previous 2 and a
                 // range of 3 give about 2.07.
