@@ -19,21 +19,21 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
         private double Δt { get; set; }
         protected override bool ParseParameters()
         {
-            if (!int.TryParse(Parameters[0], out var Parsed1))
+            if (!int.TryParse(Parameters[0], out var ParsedN))
             {
                 return false;
             }
-            N = Parsed1;
-            if (!double.TryParse(Parameters[1], out var Parsed2))
+            N = ParsedN;
+            if (!double.TryParse(Parameters[1], out var ParsedΡ))
             {
                 return false;
             }
-            Ρ = Parsed2;
-            if (!double.TryParse(Parameters[2], out var Parsed3))
+            Ρ = ParsedΡ;
+            if (!double.TryParse(Parameters[2], out var ParsedΔt))
             {
                 return false;
             }
-            Δt = Parsed3;
+            Δt = ParsedΔt;
             // Only N ≥ 2 is enforced when parsing. Ρ and Δt are accepted even if zero or negative,
             // although the review below requires them to be positive.
             return N >= 2;
