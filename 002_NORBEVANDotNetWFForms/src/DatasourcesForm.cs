@@ -96,18 +96,18 @@ namespace NORBEVAN.DotNet.WF.Forms
         private void removeDbToolStripButton_Click(object sender, EventArgs e)
         {
             if (listBox.SelectedItem == null) return;
-            var odb = listBox.SelectedItem as DsAddresser;
-            if (odb == null) return;
+            var ds = listBox.SelectedItem as DsAddresser;
+            if (ds == null) return;
 
 
-            var msg = string.Format("Delete the {0} Datasource?", odb.Name);
+            var msg = string.Format("Delete the {0} Datasource?", ds.Name);
             if (MessageBox.Show(msg, "Are you sure?", MessageBoxButtons.YesNo, MessageBoxIcon.Question) != DialogResult.Yes)
                 return;
 
-            MainForm.Datasources.Remove(odb);
+            MainForm.Datasources.Remove(ds);
             // The default is cleared only when the removed record is that same object, so the
             // status line then reads "none".
-            if (MainForm.DefaultDs == odb) MainForm.DefaultDs = null;
+            if (MainForm.DefaultDs == ds) MainForm.DefaultDs = null;
 
             RefreshDatasourcesList();
         }
@@ -122,10 +122,10 @@ namespace NORBEVAN.DotNet.WF.Forms
                 return;
             }
 
-            var odb = listBox.SelectedItem as DsAddresser;
-            if (odb == null) return;
+            var ds = listBox.SelectedItem as DsAddresser;
+            if (ds == null) return;
 
-            MainForm.DefaultDs = odb;
+            MainForm.DefaultDs = ds;
 
             RefreshDatasourcesList();
         }
@@ -181,15 +181,15 @@ namespace NORBEVAN.DotNet.WF.Forms
             // The record is changed in place, so MainForm.Datasources and MainForm.DefaultDs keep
             // pointing at the same object and a renamed default shows its new name after the
             // refresh.
-            var odb = listBox.SelectedItem as DsAddresser;
-            if (odb == null) return;
+            var ds = listBox.SelectedItem as DsAddresser;
+            if (ds == null) return;
 
-            odb.Name = string.IsNullOrWhiteSpace(dsNameTextBox.Text)
+            ds.Name = string.IsNullOrWhiteSpace(dsNameTextBox.Text)
                 ? null : dsNameTextBox.Text.Trim();
 
-            odb.Type = (DsType) dsTypeComboBox.SelectedItem;
+            ds.Type = (DsType) dsTypeComboBox.SelectedItem;
 
-            odb.Ss = string.IsNullOrWhiteSpace(dsSsTextBox.Text)
+            ds.Ss = string.IsNullOrWhiteSpace(dsSsTextBox.Text)
                 ? null : dsSsTextBox.Text.Trim();
 
             RefreshDatasourcesList();
