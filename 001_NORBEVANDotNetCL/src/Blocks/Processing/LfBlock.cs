@@ -64,9 +64,9 @@ namespace NORBEVAN.DotNet.CL.Blocks.Processing
                 // Weights 1, 2, 2, 1 sum to 6, so a constant input comes out unchanged.
                 Filtered[i] = (L0[i] + 2 * L1[i] + 2 * L2[i] + L3[i]) / 6.0;
             }
-            // The last seven elements are dropped because they lie nearest the seed point. For
+            // The last N (seven) elements are dropped because they lie nearest the seed point. For
             // example, Size 10 gives an output of 3 values.
-            e.Result = new[] { Filtered.Take(Size - 7).ToArray() };
+            e.Result = new[] { Filtered.Take(Size - N).ToArray() };
         }
         public override String[] InvalidParametersReview
         {
