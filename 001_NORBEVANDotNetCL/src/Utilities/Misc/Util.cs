@@ -461,9 +461,9 @@ public static class Util {
         if (trimmedString == null)
             return null;
 
-        // Expects exactly 15 comma-separated fields: three symbols, timeframe, year, month, day,
-        // hour, minute, flag, open, high, low, close and volume. Any other count, or a field that
-        // fails to parse, gives null instead of throwing. Prices have a decimal point in any
+        // Expects exactly 15 comma-separated fields: subbase, two symbols, timeframe, year, month,
+        // day, hour, minute, flag, open, high, low, close and volume. Any other count, or a field
+        // that fails to parse, gives null instead of throwing. Prices have a decimal point in any
         // culture.
         var values = trimmedString.Split(new[] {','});
         if (values.Length != 15)
