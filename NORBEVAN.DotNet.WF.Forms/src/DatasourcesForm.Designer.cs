@@ -63,7 +63,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.addDsToolStripButton.Name = "addDsToolStripButton";
             this.addDsToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.addDsToolStripButton.Text = "Add";
-            this.addDsToolStripButton.Click += new System.EventHandler(this.addDbToolStripButton_Click);
+            this.addDsToolStripButton.Click += new System.EventHandler(this.addDsToolStripButton_Click);
             // 
             // removeDsToolStripButton
             // 
@@ -73,7 +73,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.removeDsToolStripButton.Name = "removeDsToolStripButton";
             this.removeDsToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.removeDsToolStripButton.Text = "Remove";
-            this.removeDsToolStripButton.Click += new System.EventHandler(this.removeDbToolStripButton_Click);
+            this.removeDsToolStripButton.Click += new System.EventHandler(this.removeDsToolStripButton_Click);
             // 
             // setDefaultDsToolStripButton
             // 
@@ -83,7 +83,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.setDefaultDsToolStripButton.Name = "setDefaultDsToolStripButton";
             this.setDefaultDsToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.setDefaultDsToolStripButton.Text = "Set default";
-            this.setDefaultDsToolStripButton.Click += new System.EventHandler(this.setDefaultDbToolStripButton_Click);
+            this.setDefaultDsToolStripButton.Click += new System.EventHandler(this.setDefaultDsToolStripButton_Click);
             // 
             // editDsToolStripButton
             // 
@@ -93,7 +93,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.editDsToolStripButton.Name = "editDsToolStripButton";
             this.editDsToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.editDsToolStripButton.Text = "Change name/cs";
-            this.editDsToolStripButton.Click += new System.EventHandler(this.editDbToolStripButton_Click);
+            this.editDsToolStripButton.Click += new System.EventHandler(this.editDsToolStripButton_Click);
             // 
             // viewDsDataToolStripButton
             // 
@@ -103,7 +103,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.viewDsDataToolStripButton.Name = "viewDsDataToolStripButton";
             this.viewDsDataToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.viewDsDataToolStripButton.Text = "View data";
-            this.viewDsDataToolStripButton.Click += new System.EventHandler(this.viewDbDataToolStripButton_Click);
+            this.viewDsDataToolStripButton.Click += new System.EventHandler(this.viewDsDataToolStripButton_Click);
             // 
             // importDssListToolStripButton
             // 
@@ -113,7 +113,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.importDssListToolStripButton.Name = "importDssListToolStripButton";
             this.importDssListToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.importDssListToolStripButton.Text = "Import list";
-            this.importDssListToolStripButton.Click += new System.EventHandler(this.importDbsListToolStripButton_Click);
+            this.importDssListToolStripButton.Click += new System.EventHandler(this.importDssListToolStripButton_Click);
             // 
             // exportDssListToolStripButton
             // 
@@ -123,7 +123,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             this.exportDssListToolStripButton.Name = "exportDssListToolStripButton";
             this.exportDssListToolStripButton.Size = new System.Drawing.Size(23, 22);
             this.exportDssListToolStripButton.Text = "Export list";
-            this.exportDssListToolStripButton.Click += new System.EventHandler(this.exportDbsListToolStripButton_Click);
+            this.exportDssListToolStripButton.Click += new System.EventHandler(this.exportDssListToolStripButton_Click);
             // 
             // listBox
             // 

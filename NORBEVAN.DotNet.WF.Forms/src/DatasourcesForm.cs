@@ -44,7 +44,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             dsSsTextBox.Text = string.IsNullOrWhiteSpace(obj.Ss) ? string.Empty : obj.Ss.Trim();
         }
 
-        private void addDbToolStripButton_Click(object sender, EventArgs e)
+        private void addDsToolStripButton_Click(object sender, EventArgs e)
         {
             if (string.IsNullOrWhiteSpace(dsNameTextBox.Text))
             {
@@ -93,7 +93,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             RefreshDatasourcesList();
         }
 
-        private void removeDbToolStripButton_Click(object sender, EventArgs e)
+        private void removeDsToolStripButton_Click(object sender, EventArgs e)
         {
             if (listBox.SelectedItem == null) return;
             var ds = listBox.SelectedItem as DsAddresser;
@@ -112,7 +112,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             RefreshDatasourcesList();
         }
 
-        private void setDefaultDbToolStripButton_Click(object sender, EventArgs e)
+        private void setDefaultDsToolStripButton_Click(object sender, EventArgs e)
         {
             if (listBox.SelectedItem == null)
             {
@@ -130,7 +130,7 @@ namespace NORBEVAN.DotNet.WF.Forms
             RefreshDatasourcesList();
         }
 
-        private void editDbToolStripButton_Click(object sender, EventArgs e)
+        private void editDsToolStripButton_Click(object sender, EventArgs e)
         {
             if (listBox.SelectedItem == null)
             {
@@ -195,21 +195,21 @@ namespace NORBEVAN.DotNet.WF.Forms
             RefreshDatasourcesList();
         }
 
-        private void viewDbDataToolStripButton_Click(object sender, EventArgs e)
+        private void viewDsDataToolStripButton_Click(object sender, EventArgs e)
         {
             MessageBox.Show(
                 "The data browser feature is not available in this version",
                 "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        private void importDbsListToolStripButton_Click(object sender, EventArgs e)
+        private void importDssListToolStripButton_Click(object sender, EventArgs e)
         {
             MessageBox.Show(
                 "Datasources list import feature is not available in this version",
                 "Error", MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        private void exportDbsListToolStripButton_Click(object sender, EventArgs e)
+        private void exportDssListToolStripButton_Click(object sender, EventArgs e)
         {
             MessageBox.Show(
                 "Datasources list export feature is not available in this version",
